@@ -142,6 +142,18 @@ namespace talvalix
 
         public static bool InPrepareAllarmeSicurezza = false;
         public static bool InAllarmeSicurezza = false;
+
+        //Accesso e registrazione Basic
+        public static bool Basic_Access = false;
+        public static bool Basic_Privacy = false;
+        public static String Basic_User = "";
+        public static String Basic_Password = "";
+        public static String Basic_Nome = "";
+        public static String Basic_Cognome = "";
+        public static String Basic_Cellulare = "";
+        public static String Basic_Email = "";
+        public static String Basic_ComuneLicenza = "";
+        public static String Basic_NumeroLicenza = "";
         public static bool RefreshSOAlPosteggio = false;
         public static bool RegistrazioneAlPosteggioVerificaUltimaCorsa = true;
 
@@ -672,7 +684,11 @@ namespace talvalix
             RegistrazioneAlPosteggioShow = 117,
             RegistrazioneAlPosteggioSelezionaShow = 118,
             CloseApplication = 119,
-            NotificaRilancioImpossibile = 120
+            NotificaRilancioImpossibile = 120,
+            BasicLogin = 121,
+            BasicReg = 122,
+            ShowBasicAccess = 123,
+            ShowBasicRegistrazione = 124
         }
 
         public struct Corsa
@@ -1005,7 +1021,7 @@ namespace talvalix
             return ret;
         }
 
-        public static void AddCommand(En_Comandi Ext_Comando, Android.Content.Context Ext_ContextForWindowWait)
+        public static void AddCommand(En_Comandi Ext_Comando, Android.Content.Context Ext_ContextForWindowWait = null)
         {
             // CloseApplication and ShowCorsa are queued even while disconnected. Every other
             // command is refused and turned into an error message instead.

@@ -79,9 +79,7 @@ namespace talvalix
                         if (wDist <= Ext_Tolleranza)
                         {
                             wPosteggioScelto = wPosteggio;
-                            // Leaves only the side loop; the outer loop carries on, so a later
-                            // stand that matches can still replace this choice.
-                            break;
+                            return wPosteggioScelto;
                         }
                     }
                 }

@@ -203,7 +203,7 @@ namespace talvalix
         public void setupUsbAccessory()
         {
             _opened = false;
-            _permissionRequestPending = true;
+            _permissionRequestPending = false;
             _usbManager = (UsbManager)_Context.GetSystemService(Context.UsbService);
             // This action string must match the one the receiver and the permission request use,
             // otherwise the permission result is never delivered.
@@ -242,11 +242,11 @@ namespace talvalix
                     {
                         _usbAccessory = accessory;
                         _usbManager.RequestPermission(accessory, _permissionIntent);
-                        _Log(En_TypeLog.Normal, "RICHIESTA PERMESSI");
+                        _Log(En_TypeLog.Normal, "PERMESSI OTTENUTI");
                     }
                     else
                     {
-                        _Log(En_TypeLog.Normal, "PERMESSI OTTENUTI");
+                        _Log(En_TypeLog.Normal, "RICHIESTA PERMESSI");
                         // The lock and the pending flag keep more than one permission request from
                         // being open at once.
                         lock (this)
@@ -527,19 +527,16 @@ namespace talvalix
                 if ((clsDatiDevice.En_Tassametro)ArrayStatoTassametro[i] == clsDatiDevice.En_Tassametro.NonCollegato)
                 {
                     _trovatoNonCollegato = true;
-                    // A NonCollegato or Libero entry resets the count, so only the Occupato run at
-                    // the end of the array (the oldest readings) is counted.
-                    _checkOccupato = 0;
                 }
                 if ((clsDatiDevice.En_Tassametro)ArrayStatoTassametro[i] == clsDatiDevice.En_Tassametro.Libero)
                 {
                     _trovatoLibero = true;
-                    _checkOccupato = 0;
                 }
                 if ((clsDatiDevice.En_Tassametro)ArrayStatoTassametro[i] == clsDatiDevice.En_Tassametro.Occupato)
                 {
                     _trovatoOccupato = true;
-                    _checkOccupato++;
+                    // Counts only the run of Occupato readings starting at the newest (slot 0).
+                    if (_checkOccupato == i) _checkOccupato++;
                 }
             }
             //  REGOLAZIONE STATO PER ATTESA/OK ASSEGNAZIONE CORSE

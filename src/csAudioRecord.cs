@@ -421,7 +421,8 @@ namespace talvalix
                 
                 byte[] buf = compressed.ToArray();
 
-                outputStream.Write(Encoding.UTF8.GetBytes(Convert.ToBase64String(buf)));
+                byte[] base64 = Encoding.UTF8.GetBytes(Convert.ToBase64String(buf));
+                outputStream.Write(base64, 0, base64.Length);
                 compressed.Dispose();
             }
             catch (Java.Lang.Exception)

@@ -1436,4 +1436,1682 @@ namespace talvalix.TalvaLix.WebService {
             }
         }
     }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_Connetti {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_ConnettiNew {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        private string iDTaxistaField;
+        
+        private string tXFlottaField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string IDTaxista {
+            get {
+                return this.iDTaxistaField;
+            }
+            set {
+                this.iDTaxistaField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXFlotta {
+            get {
+                return this.tXFlottaField;
+            }
+            set {
+                this.tXFlottaField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_Access {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        private string tokenField;
+        
+        private string iDTaxistaField;
+        
+        private string tXFlottaField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string Token {
+            get {
+                return this.tokenField;
+            }
+            set {
+                this.tokenField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string IDTaxista {
+            get {
+                return this.iDTaxistaField;
+            }
+            set {
+                this.iDTaxistaField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXFlotta {
+            get {
+                return this.tXFlottaField;
+            }
+            set {
+                this.tXFlottaField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_VerToken {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_BasicLogin {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_BasicReg {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_Disconnetti {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_SetScelteAlPosteggio {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_GetScelteAlPosteggio {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        private bool bLPRaggioField;
+        
+        private bool bLPPost2Field;
+        
+        private bool bLPPost3Field;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool BLPRaggio {
+            get {
+                return this.bLPRaggioField;
+            }
+            set {
+                this.bLPRaggioField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool BLPPost2 {
+            get {
+                return this.bLPPost2Field;
+            }
+            set {
+                this.bLPPost2Field = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool BLPPost3 {
+            get {
+                return this.bLPPost3Field;
+            }
+            set {
+                this.bLPPost3Field = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_StoreStatoTassametroForCorsa {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_RefreshLatLon {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_Ait {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        private int nImpulsiField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public int NImpulsi {
+            get {
+                return this.nImpulsiField;
+            }
+            set {
+                this.nImpulsiField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_PartecipaVS {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_SelezionaTurno {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_SetPosizioneVerificata {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_DeRegistrazioneAlPosteggio {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_RiordinaCodaPosteggio {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_PartecipaCorseNoTaxi {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_AnnullaPrioritaAlPosteggio {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_PartecipaCorseNoTaxiAnnullamento {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_SetAudioMessaggio {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_AddAudioMessaggio {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_RilanciaCorsa {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_SetCorsaImporto {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_SetCorsaAnswerTime {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_LogShutdownStateApp {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_SetCoordPosteggio {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_SetTicket8888 {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_SetTicketURI {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_SetTicketALTRI {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_VerTicketURI {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        private string tXIDField;
+        
+        private string tXMessaggioField;
+        
+        private decimal mNImportoField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXID {
+            get {
+                return this.tXIDField;
+            }
+            set {
+                this.tXIDField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessaggio {
+            get {
+                return this.tXMessaggioField;
+            }
+            set {
+                this.tXMessaggioField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public decimal MNImporto {
+            get {
+                return this.mNImportoField;
+            }
+            set {
+                this.mNImportoField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_EliminaTicket {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_InviaMessaggio {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_SetScelteOperative {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_VerPassword {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_SetPassword {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_SetTurnOffDataMobile {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_SetMessaggioArchiviato {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_SetStatoRiagganciata {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_InfoPosteggio {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public partial class Ret_IsMyCorsa {
+        
+        private string retField;
+        
+        private string tXMessageRetField;
+        
+        private bool isMyField;
+        
+        /// <remarks/>
+        public string Ret {
+            get {
+                return this.retField;
+            }
+            set {
+                this.retField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public string TXMessageRet {
+            get {
+                return this.tXMessageRetField;
+            }
+            set {
+                this.tXMessageRetField = value;
+            }
+        }
+        
+        /// <remarks/>
+        public bool IsMy {
+            get {
+                return this.isMyField;
+            }
+            set {
+                this.isMyField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public enum En_IStep {
+        
+        /// <remarks/>
+        Nessuno,
+        
+        /// <remarks/>
+        Posteggio,
+        
+        /// <remarks/>
+        Raggio,
+        
+        /// <remarks/>
+        Vocalsynt,
+        
+        /// <remarks/>
+        Appello,
+        
+        /// <remarks/>
+        SerbatoioNoTaxi
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public enum En_ICorsa {
+        
+        /// <remarks/>
+        Trasmissione,
+        
+        /// <remarks/>
+        Assegnazione
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public enum En_ICorsaAnswer {
+        
+        /// <remarks/>
+        Nessuna,
+        
+        /// <remarks/>
+        RicevutaPerTrasmissione,
+        
+        /// <remarks/>
+        RicevutaPerAssegnazione,
+        
+        /// <remarks/>
+        AccettataInAssegnazione,
+        
+        /// <remarks/>
+        AccettataGiaAssegnata,
+        
+        /// <remarks/>
+        RifiutataTimeOut,
+        
+        /// <remarks/>
+        RifiutataVolontariamente,
+        
+        /// <remarks/>
+        PrelevamentoSuccess,
+        
+        /// <remarks/>
+        PrelevamentoFailed,
+        
+        /// <remarks/>
+        SollecitoCliente,
+        
+        /// <remarks/>
+        Riproponi
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public enum En_ITypeVSRichiesta {
+        
+        /// <remarks/>
+        Nessuna
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public enum En_TipoDeregistrazione {
+        
+        /// <remarks/>
+        NonDefinita,
+        
+        /// <remarks/>
+        Manuale,
+        
+        /// <remarks/>
+        Occupato,
+        
+        /// <remarks/>
+        FuoriPosteggio
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public enum En_TipoRilancio {
+        
+        /// <remarks/>
+        Rilancio,
+        
+        /// <remarks/>
+        Rifiuto
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public enum En_StatoAudioMessaggio {
+        
+        /// <remarks/>
+        Leggere,
+        
+        /// <remarks/>
+        Letto
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public enum En_IStatoConfermaTel {
+        
+        /// <remarks/>
+        RiagganciataSiPortaSullaCorsa,
+        
+        /// <remarks/>
+        RiagganciataNonSiPortaSullaCorsa
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
+    public enum En_Refresh {
+        
+        /// <remarks/>
+        Nessuno,
+        
+        /// <remarks/>
+        Richiesto
+    }
+    
+    public enum En_TXParamVS {
+        IDCorsa = 0,
+        TXMsg = 1,
+        DT = 2,
+        Count = 3,
+        StepRaggio = 4,
+        IsUltimoRaggio = 5,
+        MinutiInApp = 6
+    }
 }
