@@ -173,6 +173,8 @@ namespace talvalix
             talvalixWS.IsMyCorsaCompleted += IsMyCorsaCompleted;
             talvalixWS.PartecipaCorseNoTaxiCompleted += PartecipaCorseNoTaxiCompleted;
             talvalixWS.PartecipaCorseNoTaxiAnnullamentoCompleted += PartecipaCorseNoTaxiAnnullamentoCompleted;
+            talvalixWS.BasicLoginCompleted += BasicLoginCompleted;
+            talvalixWS.BasicRegCompleted += BasicRegCompleted;
         }
 
         /// <summary>
@@ -247,7 +249,7 @@ namespace talvalix
             // Reloads the token from storage so that a restarted app presents the token saved by
             // the last successful login.
             _dtToken = clsDatiDevice.getToken();
-            talvalixWS.AccessAsync(_dtUSER, TXString, _dtToken, 1, Version, OSRelease);
+            talvalixWS.AccessAsync(_dtUSER, TXString, _dtToken, 1, clsDatiDevice.Version, OSRelease);
         }
         private void AccessCompleted(object sender, AccessCompletedEventArgs e)
         {
@@ -388,7 +390,7 @@ namespace talvalix
             if (clsFunz.GetTimeSeconds(Prv_DTUltimoTentativoConnessione) <= 5) return;
             IniOperation("Connnessione");
             Prv_DTUltimoTentativoConnessione = DateTime.Now;
-            talvalixWS.ConnettiNewAsync(_dtUSER, Version, FirstConnectionExecuted ? 0 : 1, OSRelease);
+            talvalixWS.ConnettiNewAsync(_dtUSER, clsDatiDevice.Version, FirstConnectionExecuted ? 0 : 1, OSRelease);
         }
         private void ConnettiNewCompleted(object sender, ConnettiNewCompletedEventArgs e)
         {
@@ -2962,6 +2964,68 @@ namespace talvalix
                         _maTipoMessaggio = En_TipoMessaggio.Info;
                         clsDatiDevice._ccMsgErrToRead_FromWebService = false;
                         _maMessaggio = e.Result.TXMessageRet;
+                        break;
+                }
+            }
+            catch
+            {
+                execResult = false;
+            }
+            FinOperation(execResult);
+        }
+
+        //BasicLogin
+        public void _BasicLogin()
+        {
+            IniOperation("BasicLogin");
+            talvalixWS.BasicLoginAsync("", Basic_User, Basic_Password);
+        }
+        private void BasicLoginCompleted(object sender, BasicLoginCompletedEventArgs e)
+        {
+            Boolean execResult = false;
+            try
+            {
+                execResult = true;
+                switch (e.Result.Ret)
+                {
+                    case "0":
+                        _maTipoMessaggio = En_TipoMessaggio.Error;
+                        clsDatiDevice._ccMsgErrToRead_FromWebService = true;
+                        _maMessaggio = e.Result.TXMessageRet;
+                        break;
+                    case "1":
+                        Basic_Access = true;
+                        break;
+                }
+            }
+            catch
+            {
+                execResult = false;
+            }
+            FinOperation(execResult);
+        }
+
+        //BasicReg
+        public void _BasicReg()
+        {
+            IniOperation("BasicReg");
+            talvalixWS.BasicRegAsync(Basic_Nome, Basic_Cognome, Basic_Cellulare, Basic_Email, Basic_ComuneLicenza, Basic_NumeroLicenza, Basic_User, Basic_Password);
+        }
+        private void BasicRegCompleted(object sender, BasicRegCompletedEventArgs e)
+        {
+            Boolean execResult = false;
+            try
+            {
+                execResult = true;
+                switch (e.Result.Ret)
+                {
+                    case "0":
+                        _maTipoMessaggio = En_TipoMessaggio.Error;
+                        clsDatiDevice._ccMsgErrToRead_FromWebService = true;
+                        _maMessaggio = e.Result.TXMessageRet;
+                        break;
+                    case "1":
+                        Basic_Access = true;
                         break;
                 }
             }
