@@ -12,7 +12,6 @@ using System;
 using System.IO;
 using System.Drawing;
 using System.Timers;
-using static talvalix.clsDesign;
 using AlertDialog = Android.App.AlertDialog;
 using System.Collections.Generic;
 using Android.Graphics;

@@ -18,7 +18,7 @@ namespace talvalix
     /// Info notice screen; its text and a flag arrive together in clsDatiDevice.TXString as
     /// "text;flag".
     /// </summary>
-    [Activity(Label = "TalvaLix 8888", Icon = "@drawable/Icon", Theme = "@android:style/Theme.NoTitleBar", ScreenOrientation = ScreenOrientation.FullSensorLandscape)]
+    [Activity(Label = "TalvaLix 8888", Icon = "@drawable/Icon", Theme = "@android:style/Theme.NoTitleBar", ScreenOrientation = ScreenOrientation.SensorLandscape)]
     public class zalnonixCorsaInfo : Activity
     {
         private RelativeLayout rlFill;

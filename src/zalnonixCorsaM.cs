@@ -18,7 +18,7 @@ namespace talvalix
     /// Ride action menu. NoHistory keeps it off the back stack, so every button finishes it after
     /// queuing its command.
     /// </summary>
-    [Activity(Label = "TalvaLix 8888", Icon = "@drawable/Icon", Theme = "@android:style/Theme.NoTitleBar", NoHistory = true, ScreenOrientation = ScreenOrientation.FullSensorLandscape)]
+    [Activity(Label = "TalvaLix 8888", Icon = "@drawable/Icon", Theme = "@android:style/Theme.NoTitleBar", NoHistory = true, ScreenOrientation = ScreenOrientation.SensorLandscape)]
     public class zalnonixCorsaM : Activity
     {
         private RelativeLayout rlFill;

@@ -18,7 +18,7 @@ namespace talvalix
     /// Read-only screen with the details of the ride held in clsDatiDevice.CorsaVis; it closes
     /// itself once no ride is selected any more.
     /// </summary>
-    [Activity(Label = "TalvaLix 8888", Icon = "@drawable/Icon", Theme = "@android:style/Theme.NoTitleBar", ScreenOrientation = ScreenOrientation.FullSensorLandscape)]
+    [Activity(Label = "TalvaLix 8888", Icon = "@drawable/Icon", Theme = "@android:style/Theme.NoTitleBar", ScreenOrientation = ScreenOrientation.SensorLandscape)]
     public class zalnonixCorsaVis : Activity
     {
         private RelativeLayout rlFill;

@@ -18,7 +18,7 @@ namespace talvalix
     /// Countdown screen for a rank priority; it lets the driver renew the priority once it runs
     /// out, or cancel it.
     /// </summary>
-    [Activity(Label = "TalvaLix 8888", Icon = "@drawable/Icon", Theme = "@android:style/Theme.NoTitleBar", ScreenOrientation = ScreenOrientation.FullSensorLandscape)]
+    [Activity(Label = "TalvaLix 8888", Icon = "@drawable/Icon", Theme = "@android:style/Theme.NoTitleBar", ScreenOrientation = ScreenOrientation.SensorLandscape)]
     public class zalnonixPrioritaPosteggio : Activity
     {
         private RelativeLayout rlFill;

@@ -11,7 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Timers;
 using static talvalix.clsDatiDevice;
-using static talvalix.TalvaLix.WebService;
+using talvalix.TalvaLix.WebService;
 
 namespace talvalix
 {

@@ -179,7 +179,7 @@ namespace talvalix
             var newList = new List<Ret_AudioMessaggio>();
             foreach (var x in clsDatiDevice.ArrayAudioMessaggi)
             {
-                newList.Add(x);
+                newList.Add((Ret_AudioMessaggio)x);
             }
 
             items = newList;

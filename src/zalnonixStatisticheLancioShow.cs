@@ -264,7 +264,7 @@ namespace talvalix
             // keyguard, so the driver can read it without unlocking.
             Window.AddFlags(WindowManagerFlags.KeepScreenOn);
             Window.AddFlags(WindowManagerFlags.ShowWhenLocked);
-            Window.AddFlags(WindowManagerFlags.DisableKeyguard);
+            Window.AddFlags(WindowManagerFlags.DismissKeyguard);
             // Window flags are added before the base call so they are in place as the window
             // attaches.
             base.OnAttachedToWindow();

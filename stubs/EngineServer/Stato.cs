@@ -14,7 +14,7 @@ namespace EngineServer
     {
         public long Id = 1;
         public string Nome = "", Citta = "", VersioneMinima = "0.0";
-        public int ImpulsiDefault = 1000, MinutiPriorita = 15, MaxRinnovi = 3, SecondiVocale = 30, MaxMinutiBox = 20;
+        public int ImpulsiDefault = 1000, MinutiPriorita = 15, MaxRinnovi = 3, SecondiVocale = 30, MinutiVocale = 5, MaxMinutiBox = 20, SecondiBox = 180;
         public bool RicercaPosteggi = true, RicercaRaggio = true, RicercaVocalsint = true;
         public byte CodiceLancio = 1;
         public bool UpgradeRichiesto;
@@ -192,7 +192,8 @@ namespace EngineServer
                     ImpulsiDefault = I(f, "impulsiDefault", 1000), RicercaPosteggi = B(f, "ricercaPosteggi", true),
                     RicercaRaggio = B(f, "ricercaRaggio", true), RicercaVocalsint = B(f, "ricercaVocalsint", true),
                     CodiceLancio = (byte)I(f, "codiceLancio", 1), MinutiPriorita = I(f, "minutiPriorita", 15),
-                    MaxRinnovi = I(f, "maxRinnovi", 3), SecondiVocale = I(f, "secondiVocale", 30), MaxMinutiBox = I(f, "maxMinutiBox", 20),
+                    MaxRinnovi = I(f, "maxRinnovi", 3), SecondiVocale = I(f, "secondiVocale", 30), MinutiVocale = I(f, "minutiVocale", 5),
+                    MaxMinutiBox = I(f, "maxMinutiBox", 20), SecondiBox = I(f, "secondiBox", 180),
                 };
             }
             foreach (var e in root.Elements("tassista"))
@@ -245,7 +246,6 @@ namespace EngineServer
                 c.NomePrimoPosteggio = s.PosteggioVicino(c.Lat, c.Lon)?.Nome ?? "";
                 c.Opzioni = c.RimborsoSede ? "RIMBORSO IN SEDE" : "";
                 s.Corse.Add(c);
-                s.prossimo = Math.Max(s.prossimo, c.Id < 9000 ? c.Id : s.prossimo);
             }
             return s;
         }
@@ -309,11 +309,9 @@ namespace EngineServer
             t.PosizioneVerificata = false;
         }
 
-        public Priorita PrioritaAttiva(Tassista t)
-        {
-            if (t.Priorita != null && DateTime.Now > t.Priorita.DtCreata.AddMinutes(Flotta.MinutiPriorita)) t.Priorita = null;
-            return t.Priorita;
-        }
+        /// <summary>The driver's priority while it is valid; an expired one stays in Tassista.Priorita so it can be renewed.</summary>
+        public Priorita PrioritaAttiva(Tassista t) =>
+            t.Priorita != null && DateTime.Now <= t.Priorita.DtCreata.AddMinutes(Flotta.MinutiPriorita) ? t.Priorita : null;
 
         /// <summary>The ride shown as "last ride": the most recent one this driver took.</summary>
         public Corsa UltimaCorsa(Tassista t) => Corse.Where(c => c.IDTaxista == t.Id && Presa(c)).OrderBy(c => c.DtAccettata).ThenBy(c => c.Id).LastOrDefault();
