@@ -253,12 +253,20 @@ namespace StandIn
             lock (receivers) receivers.RemoveAll(r => r.Item2 == receiver);
         }
 
-        /// <summary>Delivers the intent on the UI thread to every receiver registered for its action.</summary>
+        /// <summary>
+        /// Delivers the intent on the UI thread to every receiver registered for its action, after the few
+        /// milliseconds the system takes to dispatch a broadcast.
+        /// </summary>
         public static void SendBroadcast(Intent intent)
         {
             List<Tuple<Context, BroadcastReceiver, IntentFilter>> matching;
             lock (receivers) matching = receivers.Where(r => r.Item3.Actions.Contains(intent.Action)).ToList();
-            foreach (var r in matching) Post(() => r.Item2.OnReceive(r.Item1, intent));
+            Interlocked.Increment(ref pending);
+            System.Threading.Tasks.Task.Delay(20).ContinueWith(_ =>
+            {
+                foreach (var r in matching) Post(() => r.Item2.OnReceive(r.Item1, intent));
+                Interlocked.Decrement(ref pending);
+            });
         }
         #endregion
 
