@@ -18,14 +18,16 @@ namespace Device
             + "battery N | signal N | wait SECONDS | quit";
 
         static readonly Taximeter Meter = new Taximeter();
+        static Assembly app;
 
         static int Main(string[] args)
         {
             string data = args.Length > 0 ? args[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "phone-data");
-            var app = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "talvalix.dll"));
+            app = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "talvalix.dll"));
             Phone.Boot(app, data);
             Console.WriteLine(Help);
-            Phone.Launch(Phone.Launcher);
+            var launcher = app.GetTypes().FirstOrDefault(t => t.GetCustomAttribute<Android.App.ActivityAttribute>()?.MainLauncher == true);
+            if (launcher != null) Phone.Launch(launcher);
             Show();
             string line;
             while ((line = Console.ReadLine()) != null)
@@ -63,7 +65,7 @@ namespace Device
                 case "key": Phone.Key((Keycode)Enum.Parse(typeof(Keycode), w[1], true)); return true;
                 case "back": Phone.Key(Keycode.Back); return true;
                 case "start":
-                    Phone.Launch(Phone.Launcher.Assembly.GetTypes().First(t => t.Name == w[1] || t.FullName == w[1]));
+                    Phone.Launch(app.GetTypes().First(t => t.Name == w[1] || t.FullName == w[1]));
                     return true;
                 case "gps":
                     if (w[1] == "off") Hardware.GpsOff();

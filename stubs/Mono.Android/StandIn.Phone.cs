@@ -58,9 +58,6 @@ namespace StandIn
             uiThread.Start();
         }
 
-        /// <summary>The activity the app marks as its launcher.</summary>
-        public static Type Launcher => app.GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
-
         public static void Launch(Type activity) => StartActivity(new Intent(Application.Context, activity));
 
         #region UI thread
