@@ -15,6 +15,13 @@ namespace EngineServer
         Corsa CorsaInArrivo(Tassista t) =>
             S.Corse.Where(c => c.IDTaxista == t.Id && c.Stato == StatoCorsa.Inviata).OrderBy(c => c.DtInvio).FirstOrDefault();
 
+        /// <summary>A voice offer still worth handing over: its ride is still offered by voice, or it is a box withdrawal notice.</summary>
+        bool AvvisoValido(string avviso)
+        {
+            var p = avviso.Split(';');
+            return p.Length > 1 && (p[1] == "Corsa ritirata dal Box" || S.CorsaById(long.TryParse(p[0], out long id) ? id : 0)?.Stato == StatoCorsa.Vocale);
+        }
+
         static string TestoStep(Corsa c)
         {
             switch (c.Step)
@@ -107,7 +114,7 @@ namespace EngineServer
             c.Rifiuti.Add(t.Id);
             c.IDTaxista = 0;
             c.Stato = StatoCorsa.Attesa;
-            Avvisa($"  CORSA {c.Id} {come} da {t.Sigla}: torna in attesa (ride {c.Id} ... per riassegnarla)");
+            Avvisa($"  CORSA {c.Id} {come} da {t.Sigla}: torna in attesa (ride SIGLA #{c.Id} per riassegnarla)");
         }
 
         public Ret_SetCorsaAnswerTime SetCorsaAnswerTime(string Ext_IDTaxista, En_ICorsaAnswer Ext_ICorsaAnswer, int Ext_ITempo)

@@ -222,6 +222,7 @@ namespace EngineServer
             // message (IDMessaggio); so only one of them is handed over per reply.
             r.BLCorsa = CorsaInArrivo(t) != null ? "1" : "0";
             r.TXParamVS = "";
+            t.AvvisiVocali.RemoveAll(v => !AvvisoValido(v));
             if (r.BLCorsa == "0" && t.AvvisiVocali.Count > 0)
             {
                 r.TXParamVS = t.AvvisiVocali[0];
@@ -253,7 +254,7 @@ namespace EngineServer
             var r = new Ret_WatchEvent2 { Refresh = En_Refresh.Nessuno };
             var t = Chi(Ext_IDTaxista);
             if (t == null) return r;
-            if (t.Connesso && (t.RefreshRichiesto || CorsaInArrivo(t) != null || t.AvvisiVocali.Count > 0
+            if (t.Connesso && (t.RefreshRichiesto || CorsaInArrivo(t) != null || t.AvvisiVocali.Any(AvvisoValido)
                 || MessaggiRicevuti(t).Any(m => !m.Annunciato.Contains(t.Id) && !m.Letto.Contains(t.Id))))
                 r.Refresh = En_Refresh.Richiesto;
             r.CorseInBox = S.Corse.Any(c => c.Stato == StatoCorsa.Box);
@@ -360,7 +361,8 @@ namespace EngineServer
             var ultima = S.UltimaCorsa(t);
             if (Ext_VerificaUltimaCorsa && ultima != null && ultima.Stato == StatoCorsa.Accettata)
                 return R<Ret_RegistrazioneAlPosteggio>("52", "Risulta ancora in corso la corsa " + ultima.Id + " (" + ultima.Indirizzo + ") senza conferma di prelevamento. Registrarsi comunque al posteggio " + p.Nome + "?");
-            bool fix = Ext_GpsFixed == "1" && Coordinate(Ext_Latitudine, Ext_Longitudine, out double la, out double lo);
+            double la = 0, lo = 0;
+            bool fix = Ext_GpsFixed == "1" && Coordinate(Ext_Latitudine, Ext_Longitudine, out la, out lo);
             if (fix) { t.Lat = la; t.Lon = lo; t.GpsFixed = true; }
             bool verificata = Ext_PosizioneVerificata == "1" || (fix && S.DentroPosteggio(p, t.Lat, t.Lon));
             if (t.IDPosteggio != p.Id)

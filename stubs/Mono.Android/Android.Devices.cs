@@ -431,21 +431,24 @@ namespace Android.Locations
     }
 
     /// <summary>This phone has no geocoding service: no address is known for any place (an empty list).</summary>
+    /// <summary>This phone has no map data: the one address it knows for a point is the point's coordinates.</summary>
     public sealed class Geocoder : Java.Lang.Object
     {
         public Geocoder(Context context, Java.Util.Locale locale) { }
 
-        public IList<Address> GetFromLocation(double latitude, double longitude, int maxResults) => new List<Address>();
+        public IList<Address> GetFromLocation(double latitude, double longitude, int maxResults) =>
+            new List<Address> { new Address(string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.00000}, {1:0.00000}", latitude, longitude)) };
     }
 
-    /// <summary>Never made on this phone (see Geocoder).</summary>
     public class Address : Java.Lang.Object
     {
-        internal Address() { }
+        readonly string line;
 
-        public string GetAddressLine(int index) => null;
+        internal Address(string line) { this.line = line; }
 
-        public string Locality => null;
+        public string GetAddressLine(int index) => index == 0 ? line : null;
+
+        public string Locality => "";
     }
 }
 
