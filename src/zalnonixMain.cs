@@ -12,6 +12,7 @@ using Android.Widget;
 using Android.Media;
 
 using talvalix.TalvaLix;
+using WebService = talvalix.TalvaLix.WebService;
 using Android.Webkit;
 using Android.Graphics;
 using Android.Locations;
@@ -36,7 +37,7 @@ namespace talvalix
 {
     [Activity(Label = "TalvaLix 8888", Icon = "@drawable/Icon",
               Theme = "@android:style/Theme.NoTitleBar", ScreenOrientation = Android.Content.PM.ScreenOrientation.Landscape)]
-    public class zalnonixMain : Activity, TextToSpeech.IOnInitListener
+    public class zalnonixMain : Activity, TextToSpeech.IOnInitListener, ILocationListener
     {
         #region "--- Oggetti di interfaccia ---"
         RelativeLayout panelMain;
@@ -310,6 +311,7 @@ namespace talvalix
             // The waiting screen is opened over the main screen at start-up.
             StartActivity(typeof(zalnonixWaiting));
             StartListenerSignalStrength();
+            StartGPS();
             StartTTS();
             _oUSBTassametro = new clsUSBTassametro();
             _oUSBTassametro.DatiAit += DatiAitHandler;
@@ -382,6 +384,67 @@ namespace talvalix
                 textToSpeech = new TextToSpeech(this, this, "com.google.android.tts");
             }
             catch { }
+        }
+        #endregion
+
+        #region "--- Gestione GPS ---"
+        private LocationManager _locationManager;
+
+        /// <summary>
+        /// Asks the GPS for a position every second. The listener keeps the GPS data of
+        /// clsDatiDevice up to date; the speed window is fed in km/h.
+        /// </summary>
+        private void StartGPS()
+        {
+            _locationManager = (LocationManager)GetSystemService(LocationService);
+            clsDatiDevice._GPS_Attivato = _locationManager.IsProviderEnabled(LocationManager.GpsProvider);
+            clsDatiDevice._currentLocation_Status = clsDatiDevice._GPS_Attivato ? "IN ATTESA DEL SEGNALE GPS" : "GPS NON ATTIVO";
+            _locationManager.RequestLocationUpdates(LocationManager.GpsProvider, 1000, 0, this);
+        }
+
+        public void OnLocationChanged(Location location)
+        {
+            clsDatiDevice._gpLatitudine = location.Latitude;
+            clsDatiDevice._gpLongitudine = location.Longitude;
+            clsDatiDevice._gpFixed = true;
+            clsDatiDevice._GPS_Attivato = true;
+            clsDatiDevice._FAKE_GPS_Attivato = location.IsFromMockProvider;
+
+            clsDatiDevice._currentLocation_Status = "GPS ATTIVO";
+            clsDatiDevice._currentLocation_Provider = location.Provider;
+            clsDatiDevice._currentLocation_HasAccuracy = location.HasAccuracy;
+            clsDatiDevice._currentLocation_Accuracy = location.Accuracy;
+            clsDatiDevice._currentLocation_HasAltitude = location.HasAltitude;
+            clsDatiDevice._currentLocation_Altitude = location.Altitude;
+            clsDatiDevice._currentLocation_HasBearing = location.HasBearing;
+            clsDatiDevice._currentLocation_Bearing = location.Bearing;
+            clsDatiDevice._currentLocation_HasSpeed = location.HasSpeed;
+            clsDatiDevice._currentLocation_Speed = location.Speed;
+
+            // m/s -> km/h
+            clsDatiDevice.AddVelocita((int)(location.Speed * 3.6));
+        }
+
+        public void OnProviderDisabled(string provider)
+        {
+            clsDatiDevice._GPS_Attivato = false;
+            clsDatiDevice._gpFixed = false;
+            clsDatiDevice._currentLocation_Status = "GPS NON ATTIVO";
+        }
+
+        public void OnProviderEnabled(string provider)
+        {
+            clsDatiDevice._GPS_Attivato = true;
+            clsDatiDevice._currentLocation_Status = "IN ATTESA DEL SEGNALE GPS";
+        }
+
+        public void OnStatusChanged(string provider, [GeneratedEnum] Availability status, Bundle extras)
+        {
+            if (status != Availability.Available)
+            {
+                clsDatiDevice._gpFixed = false;
+                clsDatiDevice._currentLocation_Status = "SEGNALE GPS ASSENTE";
+            }
         }
         #endregion
 
@@ -1334,6 +1397,22 @@ namespace talvalix
                     case clsDatiDevice.En_Comandi.ShowAccess:
                         MoveToFront();
                         StartActivity(typeof(zalnonixPWDAccess));
+                        break;
+
+                    case clsDatiDevice.En_Comandi.BasicLogin:
+                        Prv_oWebService._BasicLogin();
+                        break;
+
+                    case clsDatiDevice.En_Comandi.BasicReg:
+                        Prv_oWebService._BasicReg();
+                        break;
+
+                    case clsDatiDevice.En_Comandi.ShowBasicAccess:
+                        StartActivity(typeof(zalnonixBasicAccess));
+                        break;
+
+                    case clsDatiDevice.En_Comandi.ShowBasicRegistrazione:
+                        StartActivity(typeof(zalnonixBasicRegistrazione));
                         break;
 
                     case clsDatiDevice.En_Comandi.ShowCrediti:
