@@ -24,6 +24,7 @@ namespace StandIn
         static readonly BlockingCollection<Action> uiQueue = new BlockingCollection<Action>();
         static int pending;
         static readonly List<Activity> stack = new List<Activity>();
+        static readonly List<Activity> created = new List<Activity>();
         static readonly List<Dialog> dialogs = new List<Dialog>();
         static readonly List<string> events = new List<string>();
         static int printed;
@@ -47,7 +48,7 @@ namespace StandIn
             CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = Locale;
             Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = Locale;
             app = application;
-            AppDir = Path.GetDirectoryName(application.Location);
+            AppDir = Path.GetDirectoryName(new Uri(application.CodeBase).LocalPath);
             DataDir = dataDir;
             Directory.CreateDirectory(DataDir);
             var manifest = Path.Combine(AppDir, "AndroidManifest.xml");
@@ -126,7 +127,7 @@ namespace StandIn
                 var activity = (Activity)Activator.CreateInstance(intent.Component);
                 activity.Intent = intent;
                 previous?.PerformPause();
-                lock (stack) stack.Add(activity);
+                lock (stack) { stack.Add(activity); created.Add(activity); }
                 activity.PerformCreate();
                 if (previous == null || previous.Destroyed) return;
                 previous.PerformStop();
@@ -155,8 +156,11 @@ namespace StandIn
             });
         }
 
-        /// <summary>Ends every activity, as when the process is killed, and forgets what was recorded.</summary>
-        public static void Shutdown()
+        /// <summary>
+        /// Ends every activity, as when the process is killed, and forgets what was recorded. Returns every
+        /// activity the app created since the last shutdown, for a caller that must also stop what they started.
+        /// </summary>
+        public static IList<Activity> Shutdown()
         {
             Ui(() =>
             {
@@ -168,6 +172,12 @@ namespace StandIn
             });
             Idle();
             lock (events) { events.Clear(); printed = 0; }
+            lock (stack)
+            {
+                var all = created.ToList();
+                created.Clear();
+                return all;
+            }
         }
 
         public static void Key(Keycode code) => Post(() => Top?.OnKeyDown(code, new KeyEvent(0, code)));

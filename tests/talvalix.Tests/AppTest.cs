@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using StandIn;
 using Xunit;
 
@@ -9,8 +11,9 @@ using Xunit;
 namespace talvalix.Tests
 {
     /// <summary>
-    /// Boots the phone with the app once, and gives each test the app's state as a fresh start
-    /// leaves it; what the test started is ended afterwards.
+    /// Gives each test the app as a new process has it: the phone booted once, the app's statics as
+    /// declared and initialised, no stored preferences. Afterwards everything the test started is ended,
+    /// as when the process is killed: the activities, and every timer they (or objects they hold) run.
     /// </summary>
     public abstract class AppTest : IDisposable
     {
@@ -21,12 +24,32 @@ namespace talvalix.Tests
 
         protected AppTest()
         {
-            clsDatiDevice.FIRST_START = true;
+            var prefs = Path.Combine(Phone.DataDir, "shared_prefs");
+            if (Directory.Exists(prefs)) Directory.Delete(prefs, true);
+            typeof(clsDatiDevice).TypeInitializer.Invoke(null, null);
             clsDatiDevice.Inizializza();
             clsDatiDevice.InitCommands();
         }
 
-        public virtual void Dispose() => Phone.Shutdown();
+        public virtual void Dispose()
+        {
+            foreach (var activity in Phone.Shutdown()) StopTimers(activity);
+        }
+
+        /// <summary>Stops every System.Timers.Timer reachable from the object through the app's own objects.</summary>
+        protected static void StopTimers(object owner) => StopTimers(owner, new HashSet<object>());
+
+        static void StopTimers(object o, HashSet<object> seen)
+        {
+            if (o == null || !seen.Add(o)) return;
+            for (var t = o.GetType(); t != null && t != typeof(object); t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    var v = f.GetValue(o);
+                    if (v is System.Timers.Timer timer) timer.Dispose();
+                    else if (v != null && v.GetType().Assembly == typeof(clsDatiDevice).Assembly) StopTimers(v, seen);
+                }
+        }
 
         /// <summary>Waits until the condition holds, failing after the timeout.</summary>
         protected static void Until(Func<bool> condition, int seconds = 10)

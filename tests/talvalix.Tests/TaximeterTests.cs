@@ -4,26 +4,24 @@ using static talvalix.clsDatiDevice;
 
 namespace talvalix.Tests
 {
-    /// <summary>The meter on the USB port, read by the app's one clsUSBTassametro as the main screen starts it.</summary>
+    /// <summary>The meter on the USB port, read by the app's clsUSBTassametro as the main screen starts it.</summary>
     public class TaximeterTests : AppTest
     {
-        static readonly clsUSBTassametro Usb = new clsUSBTassametro();
-        static bool started;
+        readonly clsUSBTassametro usb = new clsUSBTassametro();
         readonly Device.Taximeter meter = new Device.Taximeter();
 
         public TaximeterTests()
         {
             meter.Plug();
-            if (!started) Usb._Start(Android.App.Application.Context);
-            started = true;
+            usb._Start(Android.App.Application.Context);
             Until(() => _USBAccessoryState == En_USBAccessoryState.InRicezione && _tsTassametro == En_Tassametro.Libero);
         }
 
-        /// <summary>Unplugs the meter and waits until the app has closed it; the app goes on running for the next test.</summary>
         public override void Dispose()
         {
             meter.Unplug();
-            Until(() => clsUSBTassametro._ArrayLog[0].TextLog == "CHIUSURA CONNESSIONE");
+            StopTimers(usb);
+            base.Dispose();
         }
 
         static int FramesRead(string status) => clsUSBTassametro._ArrayLog.Count(l => l.TextLog != null && l.TextLog.StartsWith("02-" + status));

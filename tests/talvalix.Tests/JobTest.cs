@@ -1,0 +1,46 @@
+using Android.Widget;
+using StandIn;
+
+namespace talvalix.Tests
+{
+    /// <summary>A job as the driver runs it: the app from its launcher, against a fresh central service.</summary>
+    public abstract class JobTest : AppTest
+    {
+        protected readonly Server Server = new Server();
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            Server.Dispose();
+        }
+
+        protected static string Screen => Phone.Top?.GetType().Name;
+
+        protected static void On(string activity, int seconds = 15) => Until(() => Screen == activity, seconds);
+
+        protected static string Text(string id) => Phone.Ui(() => Phone.Find<TextView>(id).Text);
+
+        /// <summary>The app from the launcher to its login screen.</summary>
+        protected static void Start()
+        {
+            Phone.Launch(typeof(zalnonixAvvio));
+            On("zalnonixPWDAccess");
+        }
+
+        protected static void EnterLogin(string user, string password)
+        {
+            Phone.Type("txtUser", user);
+            Phone.Type("txtPassword", password);
+            Phone.Tap("btnAccedi");
+        }
+
+        /// <summary>Logs in as mario (TX101) and waits until the start-up lists have come.</summary>
+        protected static void Login()
+        {
+            Start();
+            EnterLogin("mario", "1234");
+            On("zalnonixMain");
+            Until(() => clsDatiDevice.InitializedDataCompleted && Text("txtSiglaTaxi") == "TX101");
+        }
+    }
+}

@@ -1,0 +1,47 @@
+using System.Linq;
+using StandIn;
+using Xunit;
+
+namespace talvalix.Tests
+{
+    public class StartTests : JobTest
+    {
+        [Fact]
+        public void TheAppStartsOnTheMainScreenWithTheLoginOverIt()
+        {
+            Start();
+
+            Assert.Equal(new[] { "zalnonixMain", "zalnonixPWDAccess" }, Phone.Stack.Select(a => a.GetType().Name));
+        }
+
+        [Fact]
+        public void LoggingInShowsTheDriversSigla()
+        {
+            Login();
+
+            Assert.Equal("TX101", Text("txtSiglaTaxi"));
+            Assert.NotEmpty(Server.State.Tassisti.Single(t => t.Sigla == "TX101").Token);
+        }
+
+        [Fact]
+        public void AWrongPasswordShowsTheServersError()
+        {
+            Start();
+            EnterLogin("mario", "0000");
+
+            On("zalnonixMsgApp");
+            Assert.Equal("ERRORE", Text("main_txtTitolo"));
+            Assert.Contains("password", Text("main_txtMessaggio"));
+        }
+
+        [Fact]
+        public void AGpsFixReachesTheServer()
+        {
+            Login();
+            Hardware.Gps(45.4862, 9.2040, 30);
+
+            var mario = Server.State.Tassisti.Single(t => t.Sigla == "TX101");
+            Until(() => mario.Lat == 45.4862 && mario.Lon == 9.2040);
+        }
+    }
+}
