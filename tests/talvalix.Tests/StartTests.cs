@@ -35,6 +35,19 @@ namespace talvalix.Tests
         }
 
         [Fact]
+        public void WhenTheCentreRequiresAnUpgradeTheAppSaysSoAndCloses()
+        {
+            Server.Operator("upgrade on");
+            Start();
+            EnterLogin("mario", "1234");
+
+            On("zalnonixUpdateVersion");
+            Phone.Tap("btnChiudi");
+            On("zalnonixPWDAccess");
+            Assert.Contains("toast: Uscita da TALVALIX in corso ...", Phone.Events);
+        }
+
+        [Fact]
         public void AGpsFixReachesTheServer()
         {
             Login();
