@@ -2485,7 +2485,7 @@ namespace talvalix
         /// </summary>
         protected void RegistrazioneAlPosteggioVerificaPosizione() 
         {
-            if (!FunzEnable())
+            if (clsFunz.InRicezioneCorsa())
                 return;
 
             if ((clsDatiDevice._prIDPosteggioReg != 0) && (!clsDatiDevice._prPosizioneVerificata)) {
