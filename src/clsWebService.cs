@@ -3490,6 +3490,7 @@ namespace talvalix
                         prioritaPosteggio.tempoValidita = e.Result.tempoValidita;
                         prioritaPosteggio.numRinnovi = e.Result.NumRinnovi;
                         AddCommand(En_Comandi.ShowPrioritaPosteggio);
+                        AddCommand(En_Comandi.RefreshDataMobileForced);
                         break;
                     case "50":
                         _maTipoMessaggio = En_TipoMessaggio.Info;
@@ -3566,6 +3567,7 @@ namespace talvalix
                         break;
                     case "1":
                         ZapPriorita();
+                        AddCommand(En_Comandi.RefreshDataMobileForced);
                         break;
                     case "50":
                         _maTipoMessaggio = En_TipoMessaggio.Info;
