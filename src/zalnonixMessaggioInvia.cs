@@ -220,7 +220,7 @@ namespace talvalix
             if (view == null)
             { // no view to re-use, create new
                 mbNew = true;
-                view = context.LayoutInflater.Inflate(Resource.Layout.ldMessaggioList, null);
+                view = context.LayoutInflater.Inflate(Resource.Layout.zalnonixMessaggioListCard, null);
             }
 
             rlPanel = view.FindViewById<RelativeLayout>(Resource.Id.rlPanel);
