@@ -77,6 +77,11 @@ namespace talvalix.Tests
         {
             Until(() => Screen == "zalnonixMain");
             Phone.Tap("imgMessaggiRicevuti");
+            ListShows(rows);
+        }
+
+        static void ListShows(int rows)
+        {
             On("zalnonixMessaggioListShow");
             Until(() => HasRow("txtTitolo", rows) && !HasRow("txtTitolo", rows + 1));
         }
@@ -110,7 +115,8 @@ namespace talvalix.Tests
             Phone.Tap("lblArchivia");
             Confirm();
 
-            OpenList(1);
+            // The archive reloads the list by itself.
+            ListShows(1);
             Assert.Equal("TURNI", Text("txtTitolo", 1));
             Assert.Contains(101L, Server.State.Messaggi.Single(m => m.Titolo == "AVVISO").Archiviato);
         }
