@@ -126,8 +126,6 @@ namespace talvalix
 
             txtAggiorna.Click += new EventHandler(AggiornaDati_OnClick);
 
-            // The counts panel starts invisible, and nothing shown here makes it visible.
-            rlStat.Visibility = Android.Views.ViewStates.Invisible;
 
 
             // The timer fires on a pool thread every 1000 ms, so every UI update is marshalled
