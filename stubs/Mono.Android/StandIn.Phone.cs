@@ -318,10 +318,12 @@ namespace StandIn
             Ui(() => view.PerformLongClick());
         }
 
+        /// <summary>Types into a text field, or sets a date picker to a day written as the phone's locale writes it.</summary>
         public static void Type(string id, string text)
         {
-            var view = (TextView)Touchable(id, 0);
-            Ui(() => view.Text = text);
+            var view = Touchable(id, 0);
+            if (view is DatePicker picker) Ui(() => picker.DateTime = DateTime.Parse(text, Locale));
+            else Ui(() => ((TextView)view).Text = text);
         }
 
         public static void Check(string id, int index = 0)
