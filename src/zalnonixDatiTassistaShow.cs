@@ -93,10 +93,12 @@ namespace talvalix
 
 
         /// <summary>
-        /// Clicks on the single row do nothing.
+        /// A click on the driver's row opens the password screen in change mode.
         /// </summary>
         protected void OnListItemClick(object sender, AdapterView.ItemClickEventArgs e)
         {
+            clsDatiDevice.ChangePwd = true;
+            StartActivity(typeof(zalnonixPWD));
         }
 
         protected void imgClose_OnClick(object sender, EventArgs eventArgs)
