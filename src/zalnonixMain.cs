@@ -2936,6 +2936,7 @@ namespace talvalix
 
         protected void _AllarmOnLongClick(object sender, EventArgs eventArgs)
         {
+            Prv_DTLastAllarme = DateTime.Now;
             StartActivity(new Intent(this, typeof(zalnonixSfondo)));
         }
 
