@@ -35,6 +35,8 @@ namespace talvalix
         /// without confirming leaves the options as the centre sent them.
         /// </summary>
         List<clsDatiDevice.SceltaOperativa> ListaScelte = new List<clsDatiDevice.SceltaOperativa>();
+
+        private static DateTime Prv_DTRichiestaScelte = DateTime.MinValue;
         #endregion
 
         #region eventi
@@ -82,6 +84,14 @@ namespace talvalix
                 }
             }
             lblSpazio.Text = (ListaScelte.Count > 0) ? "" : "NESSUNA SCELTA OPERATIVA DISPONIBILE";
+
+            // Without choices it asks the centre for them, and the answer opens this screen again
+            // (ShowScelteOperative). At most once every 10 s, in case the centre has none.
+            if (ListaScelte.Count == 0 && clsFunz.GetTimeSeconds(Prv_DTRichiestaScelte) > 10)
+            {
+                Prv_DTRichiestaScelte = DateTime.Now;
+                clsDatiDevice.AddCommand(clsDatiDevice.En_Comandi.GetScelteOperative, this);
+            }
 
             lswScelte.Adapter = new zalnonixScelteOperativeAdapter(this, ListaScelte);
         }

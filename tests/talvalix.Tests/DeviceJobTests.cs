@@ -196,11 +196,9 @@ namespace talvalix.Tests
         public void TheOperatingChoicesAreListedAndSaved()
         {
             Login();
-            // No view of the app asks for them (see the report): the command the screen rests on.
-            AddCommand(En_Comandi.GetScelteOperative, null);
+            Phone.Launch(typeof(zalnonixScelteOperativeShow));
 
-            On("zalnonixScelteOperativeShow");
-            Until(() => Phone.Find("chkScelta", 3) != null);
+            Until(() => Screen == "zalnonixScelteOperativeShow" && Phone.Find("chkScelta", 3) != null);
             Assert.Equal("ANIMALI AMMESSI", Text("chkScelta"));
             Assert.True(Phone.Ui(() => Phone.Find<CheckedTextView>("chkScelta").Checked));
             Phone.Item("lswScelte", 0);
@@ -212,16 +210,6 @@ namespace talvalix.Tests
             On("zalnonixDatiTassistaShow");
             Until(() => Phone.Find("txtCaratteristicheAltre") != null);
             Assert.Equal("ANIMALI AMMESSI, SEGGIOLINO BAMBINI, CORSE FUORI COMUNE", Text("txtCaratteristicheAltre"));
-        }
-
-        [Fact]
-        public void StartedWithoutTheCentresListTheChoicesScreenOffersNone()
-        {
-            Login();
-            Phone.Launch(typeof(zalnonixScelteOperativeShow));
-
-            On("zalnonixScelteOperativeShow");
-            Assert.Equal("NESSUNA SCELTA OPERATIVA DISPONIBILE", Text("lblSpazio"));
         }
         #endregion
 
