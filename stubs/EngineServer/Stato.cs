@@ -239,7 +239,7 @@ namespace EngineServer
                     Id = I(e, "id"), IDTaxista = t?.Id ?? 0, Dt = dt, DtInvio = dt, DtAccettata = dt.AddMinutes(1),
                     Stato = Enum.TryParse(A(e, "stato"), out StatoCorsa sc) ? sc : StatoCorsa.Prelevata,
                     Modo = En_ICorsa.Assegnazione, Step = p != null ? En_IStep.Posteggio : En_IStep.Raggio, NStep = 1,
-                    Citta = s.Flotta.Citta, Indirizzo = A(e, "indirizzo"), Cliente = A(e, "cliente"), Note = A(e, "note"),
+                    Citta = s.Flotta.Citta, Indirizzo = A(e, "indirizzo"), Cliente = A(e, "cliente"), Note = A(e, "note"), Info = A(e, "info"),
                     RimborsoSede = B(e, "sede"), Importo = (decimal)D(e, "importo"), IDPosteggioPartenza = p?.Id ?? 0,
                     Lat = (p?.Lat ?? 45.4642) + 0.0015, Lon = p?.Lon ?? 9.19,
                 };

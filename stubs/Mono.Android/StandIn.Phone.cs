@@ -318,10 +318,17 @@ namespace StandIn
             Ui(() => view.PerformLongClick());
         }
 
+        /// <summary>Types the text into a text view; a date picker takes the day as dd/MM/yyyy, as the screen shows it.</summary>
         public static void Type(string id, string text)
         {
-            var view = (TextView)Touchable(id, 0);
-            Ui(() => view.Text = text);
+            var view = Touchable(id, 0);
+            if (view is DatePicker picker)
+            {
+                var day = DateTime.ParseExact(text.Trim(), "dd/MM/yyyy", CultureInfo.InvariantCulture);
+                Ui(() => picker.DateTime = day);
+                return;
+            }
+            Ui(() => ((TextView)view).Text = text);
         }
 
         public static void Check(string id, int index = 0)
