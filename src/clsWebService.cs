@@ -2343,6 +2343,9 @@ namespace talvalix
             try
             {
                 execResult = true;
+                // The answer to the broadcast ends the ride reception, as the answers to an
+                // offered ride do in SetCorsaAnswerTimeCompleted.
+                clsFunz.FineRicezioneCorsa();
                 switch (e.Result.Ret)
                 {
                     case "0":

@@ -2479,13 +2479,14 @@ namespace talvalix
         }
 
         /// <summary>
-        /// Called every second while connected. If the taxi is registered with an unverified
+        /// Called every second while connected; skipped, without a notice, while a ride is being
+        /// received. If the taxi is registered with an unverified
         /// position and the fix now falls inside that same rank, it marks the position verified and
         /// tells the server.
         /// </summary>
         protected void RegistrazioneAlPosteggioVerificaPosizione() 
         {
-            if (!FunzEnable())
+            if (clsFunz.InRicezioneCorsa())
                 return;
 
             if ((clsDatiDevice._prIDPosteggioReg != 0) && (!clsDatiDevice._prPosizioneVerificata)) {
