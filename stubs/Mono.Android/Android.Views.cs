@@ -199,6 +199,8 @@ namespace Android.Views
             }
             var text = (string)e.Attribute(A + "text");
             if (text != null && view is TextView tv) tv.Text = text;
+            var src = (string)e.Attribute(A + "src");
+            if (src != null && view is ImageView image) image.SetImageResource(Phone.ResourceId("Drawable", src.Substring(src.IndexOf('/') + 1)));
             switch ((string)e.Attribute(A + "visibility"))
             {
                 case "invisible": view.Visibility = ViewStates.Invisible; break;

@@ -284,7 +284,9 @@ namespace StandIn
         public static string ResourceName(string kind, int id) =>
             ResourceClass(kind).GetFields().First(f => (int)f.GetValue(null) == id).Name;
 
-        public static int ResourceId(string kind, string name) => (int)ResourceClass(kind).GetField(name).GetValue(null);
+        /// <summary>The id of a resource by its name; a layout names file-based resources lower-cased, as aapt has them.</summary>
+        public static int ResourceId(string kind, string name) =>
+            (int)(ResourceClass(kind).GetField(name) ?? ResourceClass(kind).GetFields().First(f => string.Equals(f.Name, name, StringComparison.OrdinalIgnoreCase))).GetValue(null);
         #endregion
 
         #region the screen and touch
