@@ -8,6 +8,13 @@ namespace talvalix.Tests
     /// <summary>From the menu: the rides of a day, the fares of rides refunded at the office and the credits.</summary>
     public class FareJobTests : JobTest
     {
+        /// <summary>Once the app is ended, its call still under way finishes (with its follow-ups) before the next test resets the app's data.</summary>
+        public override void Dispose()
+        {
+            base.Dispose();
+            Until(() => !clsDatiDevice._ccOperazioneInCorso, 30);
+        }
+
         static void Menu(string item)
         {
             Phone.Tap("imgMenu");

@@ -13,6 +13,7 @@ namespace talvalix.Tests
         {
             meter.Unplug();
             base.Dispose();
+            Until(() => !clsDatiDevice._ccOperazioneInCorso, 30);
         }
 
         static string Icon(string id) => Phone.Screen().Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(id + " (")).Split(' ').Last();

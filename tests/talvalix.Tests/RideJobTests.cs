@@ -9,6 +9,13 @@ namespace talvalix.Tests
     /// <summary>Rides as the driver gets them: offer, voice broadcast, working the ride, last ride, destination stand, box rides.</summary>
     public class RideJobTests : JobTest
     {
+        /// <summary>Once the app is ended, its call still under way finishes (with its follow-ups) before the next test resets the app's data.</summary>
+        public override void Dispose()
+        {
+            base.Dispose();
+            Until(() => !clsDatiDevice._ccOperazioneInCorso, 30);
+        }
+
         Corsa Ride(string address) => Server.State.Corse.Single(c => c.Indirizzo == address);
 
         static bool Shown(string id) => Phone.Ui(() => Phone.Find(id).Visibility == ViewStates.Visible);
