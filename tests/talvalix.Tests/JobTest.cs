@@ -8,9 +8,11 @@ namespace talvalix.Tests
     {
         protected readonly Server Server = new Server();
 
+        /// <summary>A call the ended app still has under way finishes before the next test resets the app's data.</summary>
         public override void Dispose()
         {
             base.Dispose();
+            Until(() => !clsDatiDevice._ccOperazioneInCorso, 30);
             Server.Dispose();
         }
 
