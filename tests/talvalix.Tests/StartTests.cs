@@ -11,7 +11,7 @@ namespace talvalix.Tests
         {
             Start();
 
-            Assert.Equal(new[] { "zalnonixMain", "zalnonixPWDAccess" }, Phone.Stack.Select(a => a.GetType().Name));
+            Until(() => Phone.Stack.Select(a => a.GetType().Name).SequenceEqual(new[] { "zalnonixMain", "zalnonixPWDAccess" }));
         }
 
         [Fact]
