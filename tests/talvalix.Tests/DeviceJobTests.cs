@@ -17,23 +17,7 @@ namespace talvalix.Tests
         /// <summary>A line of the screen as the Device prints it (background, text colour, web page).</summary>
         static bool Shows(string text) => Phone.Screen().Contains(text);
 
-        static bool Recorded(string e) => Phone.Events.Contains(e);
-
         static ViewStates Visibility(string id) => Phone.Ui(() => Phone.Find(id).Visibility);
-
-        static void Menu(string item)
-        {
-            Until(() => Screen == "zalnonixMain");
-            Phone.Tap("imgMenu");
-            On("zalnonixMenu");
-            Phone.Tap(item);
-        }
-
-        static void Confirm(string button = "SI")
-        {
-            Until(() => Phone.OpenDialog != null);
-            Phone.DialogButton(button);
-        }
 
         #region J28 pages
         [Fact]

@@ -8,13 +8,6 @@ namespace talvalix.Tests
     /// <summary>From the menu: the rides of a day, the fares of rides refunded at the office and the credits.</summary>
     public class FareJobTests : JobTest
     {
-        static void Menu(string item)
-        {
-            Phone.Tap("imgMenu");
-            On("zalnonixMenu");
-            Phone.Tap(item);
-        }
-
         static void Day(DateTime day)
         {
             Menu("imgMenu01");

@@ -1,3 +1,4 @@
+using System.Linq;
 using Android.Widget;
 using StandIn;
 
@@ -20,7 +21,28 @@ namespace talvalix.Tests
 
         protected static void On(string activity, int seconds = 15) => Until(() => Screen == activity, seconds);
 
-        protected static string Text(string id) => Phone.Ui(() => Phone.Find<TextView>(id).Text);
+        protected static string Text(string id, int index = 0) => Phone.Ui(() => Phone.Find<TextView>(id, index).Text);
+
+        /// <summary>What the screen shows for a status icon: the image it was last given.</summary>
+        protected static string Icon(string id) => Phone.Screen().Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(id + " (")).Split(' ').Last();
+
+        /// <summary>Whether the phone showed, said or played this (a toast, speech, a sound, a page).</summary>
+        protected static bool Recorded(string e) => Phone.Events.Contains(e);
+
+        protected static void Menu(string item)
+        {
+            Until(() => Screen == "zalnonixMain");
+            Phone.Tap("imgMenu");
+            On("zalnonixMenu");
+            Phone.Tap(item);
+        }
+
+        /// <summary>Answers the open dialog.</summary>
+        protected static void Confirm(string button = "SI")
+        {
+            Until(() => Phone.OpenDialog != null);
+            Phone.DialogButton(button);
+        }
 
         /// <summary>The app from the launcher to its login screen.</summary>
         protected static void Start()

@@ -12,16 +12,6 @@ namespace talvalix.Tests
     /// <summary>J24, J25, J26, J35: messages to and from the centre, voice notes, and the message box every job speaks through.</summary>
     public class MessageJobTests : JobTest
     {
-        static string Text(string id, int index) => Phone.Ui(() => Phone.Find<TextView>(id, index).Text);
-
-        static bool Recorded(string e) => Phone.Events.Contains(e);
-
-        static void Confirm()
-        {
-            Until(() => Phone.OpenDialog != null);
-            Phone.DialogButton("SI");
-        }
-
         static bool HasRow(string id, int index) => Phone.Ui(() => Phone.Find(id, index) != null);
 
         #region J24 send a message

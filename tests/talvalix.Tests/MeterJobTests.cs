@@ -15,8 +15,6 @@ namespace talvalix.Tests
             base.Dispose();
         }
 
-        static string Icon(string id) => Phone.Screen().Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(id + " (")).Split(' ').Last();
-
         [Fact]
         public void J27_TheMeterIconFollowsTheMeter()
         {

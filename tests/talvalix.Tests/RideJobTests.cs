@@ -13,10 +13,6 @@ namespace talvalix.Tests
 
         static bool Shown(string id) => Phone.Ui(() => Phone.Find(id).Visibility == ViewStates.Visible);
 
-        static string Icon(string id) => Phone.Screen().Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(id + " (")).Split(' ').Last();
-
-        static bool Heard(string e) => Phone.Events.Contains(e);
-
         void Message(string text)
         {
             On("zalnonixMsgApp");
@@ -88,7 +84,7 @@ namespace talvalix.Tests
 
             On("zalnonixVocalsynt");
             Assert.Equal("MILANO, VIA MANZONI 4", Text("txtDatiCorsa"));
-            Until(() => Heard("speak: CORSA VOCALE VIA MANZONI 4 MILANO"));
+            Until(() => Recorded("speak: CORSA VOCALE VIA MANZONI 4 MILANO"));
             Phone.Tap("btnPartecipa");
 
             On("zalnonixCorsaShow");
@@ -122,7 +118,7 @@ namespace talvalix.Tests
             Phone.Tap("btnNavigatore");
             Phone.Tap("btnNavigatore");
             const string route = "intent: android.intent.action.VIEW http://maps.google.com/maps?daddr=45.47,9.19";
-            Until(() => Heard(route));
+            Until(() => Recorded(route));
             Phone.Tap("btnAzioni");
             On("zalnonixCorsaM");
             Phone.Tap("btnConfermaPrelevamento");
@@ -273,7 +269,7 @@ namespace talvalix.Tests
             Server.Operator("box del " + Ride("CORSO COMO 2").Id);
 
             Until(() => Screen == "zalnonixMsgApp" && Text("main_txtMessaggio") == "Corsa ritirata dal Box");
-            Until(() => Heard("speak: Corsa ritirata dal Box"));
+            Until(() => Recorded("speak: Corsa ritirata dal Box"));
         }
     }
 }

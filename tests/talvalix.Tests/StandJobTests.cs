@@ -29,8 +29,6 @@ namespace talvalix.Tests
 
         protected static bool Shows(string id, string what) => Shown(id)?.Contains(what) == true;
 
-        protected static string Text(string id, int index) => Phone.Ui(() => Phone.Find<TextView>(id, index).Text);
-
         /// <summary>The message screen's text, closed with its OK button.</summary>
         protected static string Message()
         {

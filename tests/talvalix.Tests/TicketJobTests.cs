@@ -16,12 +16,6 @@ namespace talvalix.Tests
             Phone.Tap(button);
         }
 
-        static void Confirm()
-        {
-            Until(() => Phone.OpenDialog != null);
-            Phone.DialogButton("SI");
-        }
-
         static ViewStates Visibility(string id, int index = 0) => Phone.Ui(() => Phone.Find(id, index).Visibility);
 
         [Fact]
@@ -112,8 +106,6 @@ namespace talvalix.Tests
             Assert.Equal("Cancellazione ticket eseguita!", Text("main_txtMessaggio"));
             Assert.Empty(Server.State.Ticket);
         }
-
-        static string Text(string id, int index) => Phone.Ui(() => Phone.Find<Android.Widget.TextView>(id, index).Text);
     }
 
     /// <summary>The 8888 form's rules: what the voucher's type, state and cancellation allow, and the list's total.</summary>
