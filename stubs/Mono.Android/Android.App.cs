@@ -36,8 +36,6 @@ namespace Android.App
 
         public Intent Intent { get; set; }
 
-        public bool IsFinishing => Finishing;
-
         public Window Window => window ?? (window = new Window());
 
         public LayoutInflater LayoutInflater => new LayoutInflater(this);

@@ -74,12 +74,10 @@ namespace Android.Content
 
         public Intent PutExtra(string name, bool value) { Extras[name] = value; return this; }
         public Intent PutExtra(string name, int value) { Extras[name] = value; return this; }
-        public Intent PutExtra(string name, string value) { Extras[name] = value; return this; }
         public Intent PutExtra(string name, Java.Lang.Object value) { Extras[name] = value; return this; }
 
         public int GetIntExtra(string name, int defaultValue) => Extras.TryGetValue(name, out var v) ? Convert.ToInt32(v) : defaultValue;
         public bool GetBooleanExtra(string name, bool defaultValue) => Extras.TryGetValue(name, out var v) ? (bool)v : defaultValue;
-        public string GetStringExtra(string name) => Extras.TryGetValue(name, out var v) ? v?.ToString() : null;
         public Java.Lang.Object GetParcelableExtra(string name) => Extras.TryGetValue(name, out var v) ? v as Java.Lang.Object : null;
 
         public override string ToString() => Component != null ? Component.Name : $"{Action} {Data}";

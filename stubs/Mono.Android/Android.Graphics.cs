@@ -8,8 +8,6 @@ namespace Android.Graphics
     {
         readonly uint argb;
 
-        public Color(int r, int g, int b) { argb = 0xFF000000u | (uint)(r << 16 | g << 8 | b); }
-
         Color(uint argb) { this.argb = argb; }
 
         /// <summary>"#RRGGBB" or "#AARRGGBB".</summary>
@@ -20,13 +18,10 @@ namespace Android.Graphics
         }
 
         public static Color White => new Color(0xFFFFFFFFu);
-        public static Color Black => new Color(0xFF000000u);
         public static Color Gray => new Color(0xFF808080u);
         public static Color DarkGray => new Color(0xFFA9A9A9u);
         public static Color Lime => new Color(0xFF00FF00u);
         public static Color Yellow => new Color(0xFFFFFF00u);
-        public static Color Red => new Color(0xFFFF0000u);
-        public static Color Transparent => new Color(0u);
 
         public override string ToString() => "#" + argb.ToString("X8");
     }

@@ -36,9 +36,7 @@ namespace Android.Views
         internal string Background;
         ViewStates visibility;
 
-        public View(Context context) { Context = context; }
-
-        public Context Context { get; }
+        public View(Context context) { }
         public int Id { get; set; }
         public ViewStates Visibility { get => visibility; set => visibility = value; }
         public bool Enabled { get; set; } = true;
@@ -53,7 +51,6 @@ namespace Android.Views
 
         public void SetBackgroundColor(Android.Graphics.Color color) => Background = color.ToString();
         public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable d) => Background = d?.ToString();
-        public void SetBackgroundResource(int resid) => Background = Phone.ResourceName("Drawable", resid);
 
         public View FindViewById(int id) => Find(v => v.Id == id);
 
@@ -103,8 +100,6 @@ namespace Android.Views
             if (child.LayoutParameters == null) child.LayoutParameters = GenerateLayoutParams();
             Views.Add(child);
         }
-
-        public void RemoveAllViews() => Views.Clear();
 
         internal virtual LayoutParams GenerateLayoutParams() => new MarginLayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
 
