@@ -197,7 +197,7 @@ namespace StandIn
 
         public static AlertDialog OpenDialog { get { lock (dialogs) return dialogs.OfType<AlertDialog>().LastOrDefault(); } }
 
-        public static void DialogButton(string text) => Ui(() => OpenDialog.Click(text));
+        public static void DialogButton(string text) => Ui(() => (OpenDialog ?? throw new InvalidOperationException("no dialog is open")).Click(text));
         #endregion
 
         #region what the phone shows, plays and sends
