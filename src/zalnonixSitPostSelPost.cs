@@ -61,8 +61,6 @@ namespace talvalix
 
 			//Carico titolo
 			txtTitolo.Text = "SITUAZIONE POSTEGGI";
-			// The shared layout gives the link no text of its own.
-			lblPosteggioVicino.Text = "POSTEGGIO VICINO";
 
 			//Carico -personalizzo base schermo
 			imgClose.Click += new EventHandler(this.imgClose_OnClick);
