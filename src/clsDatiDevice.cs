@@ -850,10 +850,9 @@ namespace talvalix
                 clsDatiDevice.DATI_AIT.DevioLuci = false;
             }
 
-            // IDAPPSTART is the local short time with the colons removed, for example 14:35
-            // becomes 1435. This relies on a culture whose short time has only digits and colons;
-            // an AM/PM suffix would make int.Parse throw.
-            clsDatiDevice.IDAPPSTART = int.Parse(System.DateTime.Now.ToShortTimeString().Replace(":", ""));
+            // IDAPPSTART is the local time as hours and minutes, for example 14:35 becomes 1435,
+            // whatever clock the device's culture shows.
+            clsDatiDevice.IDAPPSTART = int.Parse(System.DateTime.Now.ToString("HHmm"));
 
 
             Prv_dtIDTaxista = "0";

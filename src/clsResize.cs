@@ -53,6 +53,8 @@ namespace talvalix
         public static int PxV(int px)
         {
            if (IsNative()) return px;
+            // MatchParent (-1) and WrapContent (-2) are sizing modes, not sizes: they stay as they are.
+            if (px < 0) return px;
             double tempV=0;
             // In landscape the 800 side is the height. A square screen (width equal to height)
             // takes the portrait branch.
@@ -72,6 +74,7 @@ namespace talvalix
         public static int PxH(int px)
         {
             if (IsNative()) return px;
+            if (px < 0) return px;
             double tempH = 0;
             // In landscape the reference width is 1280, in portrait it is 800.
             if (Resources.System.DisplayMetrics.WidthPixels > Resources.System.DisplayMetrics.HeightPixels)

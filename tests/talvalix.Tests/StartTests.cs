@@ -1,4 +1,7 @@
+using System.Globalization;
 using System.Linq;
+using System.Threading;
+using Android.Views;
 using StandIn;
 using Xunit;
 
@@ -12,6 +15,41 @@ namespace talvalix.Tests
             Start();
 
             Until(() => Phone.Stack.Select(a => a.GetType().Name).SequenceEqual(new[] { "zalnonixMain", "zalnonixPWDAccess" }));
+        }
+
+        [Fact]
+        public void TheAppStartsOnAPhoneWithATwelveHourClock()
+        {
+            Phone.Ui(() => Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US"));
+            try
+            {
+                Start();
+            }
+            finally
+            {
+                Phone.Ui(() => Thread.CurrentThread.CurrentCulture = Phone.Locale);
+            }
+        }
+
+        [Fact]
+        public void OnASmallerScreenThePanelsStillFillIt()
+        {
+            var screen = Android.Content.Res.Resources.System.DisplayMetrics;
+            screen.WidthPixels = 480;
+            screen.HeightPixels = 800;
+            try
+            {
+                Start();
+            }
+            finally
+            {
+                screen.WidthPixels = 1280;
+                screen.HeightPixels = 800;
+            }
+
+            var panel = Phone.Find("rlFill").LayoutParameters;
+            Assert.Equal(ViewGroup.LayoutParams.MatchParent, panel.Width);
+            Assert.Equal(ViewGroup.LayoutParams.MatchParent, panel.Height);
         }
 
         [Fact]
