@@ -107,92 +107,101 @@ namespace talvalix
         private void OnTimer(Object source, System.Timers.ElapsedEventArgs e)
         {
             // System.Timers.Timer fires on pool threads, so a slow tick could overlap the next
-            // one; this flag skips the new tick while one is still running.
-            if (_inTimer) return;
-            _inTimer = true;
-
-            if (Prv_USBAccessoryState != clsDatiDevice._USBAccessoryState)
+            // one; this flag, checked and set under the lock, skips the new tick while one is still
+            // running, and is cleared however the tick ends.
+            lock (this)
             {
-                Prv_USBAccessoryState = clsDatiDevice._USBAccessoryState;
-                _Log(En_TypeLog.Normal, clsDatiDevice._USBAccessoryState.ToString().ToUpper());
+                if (_inTimer) return;
+                _inTimer = true;
             }
-
-            // State machine driven by the shared clsDatiDevice._USBAccessoryState; other code (the
-            // permission receiver, read/write errors) moves it, and each tick acts on the current
-            // value.
-            switch (clsDatiDevice._USBAccessoryState)
+            try
             {
-                case clsDatiDevice.En_USBAccessoryState.InAttesaCollegamento:
-                    StatoTassametroEvent(clsDatiDevice.En_Tassametro.NonCollegato);
-                    break;
+                if (Prv_USBAccessoryState != clsDatiDevice._USBAccessoryState)
+                {
+                    Prv_USBAccessoryState = clsDatiDevice._USBAccessoryState;
+                    _Log(En_TypeLog.Normal, clsDatiDevice._USBAccessoryState.ToString().ToUpper());
+                }
 
-                case clsDatiDevice.En_USBAccessoryState.Collegato:
-                    SelectUsbAccessory();
-                    clsDatiDevice._USBAccessoryState = clsDatiDevice.En_USBAccessoryState.RichiestaPermessi;
-                    break;
+                // State machine driven by the shared clsDatiDevice._USBAccessoryState; other code (the
+                // permission receiver, read/write errors) moves it, and each tick acts on the current
+                // value.
+                switch (clsDatiDevice._USBAccessoryState)
+                {
+                    case clsDatiDevice.En_USBAccessoryState.InAttesaCollegamento:
+                        StatoTassametroEvent(clsDatiDevice.En_Tassametro.NonCollegato);
+                        break;
 
-                // Stays here until some other code moves the state on; nothing in this switch
-                // leaves RichiestaPermessi.
-                case clsDatiDevice.En_USBAccessoryState.RichiestaPermessi:
-                    // NELL'ATTESA DEL _USBPermissionDoneEventHandler
-                    break;
+                    case clsDatiDevice.En_USBAccessoryState.Collegato:
+                        SelectUsbAccessory();
+                        clsDatiDevice._USBAccessoryState = clsDatiDevice.En_USBAccessoryState.RichiestaPermessi;
+                        break;
 
-                case clsDatiDevice.En_USBAccessoryState.PermissiOttenuti:
-                    _opened = openUsbAccessory(_usbAccessory);
-                    if (_opened) clsDatiDevice._USBAccessoryState = clsDatiDevice.En_USBAccessoryState.ConnessioneApp;
-                    else clsDatiDevice._USBAccessoryState = clsDatiDevice.En_USBAccessoryState.Scollegato;
-                    break;
+                    // Stays here until some other code moves the state on; nothing in this switch
+                    // leaves RichiestaPermessi.
+                    case clsDatiDevice.En_USBAccessoryState.RichiestaPermessi:
+                        // NELL'ATTESA DEL _USBPermissionDoneEventHandler
+                        break;
 
-                case clsDatiDevice.En_USBAccessoryState.ConnessioneApp:
-                    if (AppConnect())
-                    {
+                    case clsDatiDevice.En_USBAccessoryState.PermissiOttenuti:
+                        _opened = openUsbAccessory(_usbAccessory);
+                        if (_opened) clsDatiDevice._USBAccessoryState = clsDatiDevice.En_USBAccessoryState.ConnessioneApp;
+                        else clsDatiDevice._USBAccessoryState = clsDatiDevice.En_USBAccessoryState.Scollegato;
+                        break;
+
+                    case clsDatiDevice.En_USBAccessoryState.ConnessioneApp:
+                        if (AppConnect())
+                        {
+                            Prv_CountCicli = 0;
+                            clsDatiDevice.DATI_AIT.Odometro = 0;
+                            clsDatiDevice._USBAccessoryState = clsDatiDevice.En_USBAccessoryState.InRicezione;
+                        }
+                        else clsDatiDevice._USBAccessoryState = clsDatiDevice.En_USBAccessoryState.Scollegato;
+                        break;
+
+                    case clsDatiDevice.En_USBAccessoryState.InRicezione:
+                        // For the first ticks after connecting, counting is restarted each time so the
+                        // odometer starts from a settled zero.
+                        if (Prv_CountCicli < Prv_CountCicli_AzzeramentoOdometro)
+                        {
+                            Prv_CountCicli++;
+                            StartCounting();
+                        }
+                        if (ReadValues())
+                        {
+                            AppPresence();
+                            // If the odometer has not changed for 5 minutes, counting is restarted.
+                            if (clsFunz.GetTimeMinutes(Prv_DTLastChangeOdometro) >= 5) StartCounting();
+                        }
+                        break;
+
+                    case clsDatiDevice.En_USBAccessoryState.DisconnessioneApp:
+                        AppDisconnect();
+                        clsDatiDevice._USBAccessoryState = clsDatiDevice.En_USBAccessoryState.Scollegato;
+                        break;
+
+                    case clsDatiDevice.En_USBAccessoryState.Scollegato:
                         Prv_CountCicli = 0;
                         clsDatiDevice.DATI_AIT.Odometro = 0;
-                        clsDatiDevice._USBAccessoryState = clsDatiDevice.En_USBAccessoryState.InRicezione;
-                    }
-                    else clsDatiDevice._USBAccessoryState = clsDatiDevice.En_USBAccessoryState.Scollegato;
-                    break;
+                        closeUsbAccessory();
+                        // Waits at least 60 seconds after the last read/write error before retrying,
+                        // so a failing device is not reopened on every 600 ms tick.
+                        if (clsFunz.GetTimeSeconds(Prv_DTInErrors) > 60)
+                        {
+                            // Empty serial and version tell listeners that no device is attached.
+                            DatiAitEvent("", "");
+                            clsDatiDevice._USBAccessoryState = clsDatiDevice.En_USBAccessoryState.InAttesaCollegamento;
+                        }
+                        break;
 
-                case clsDatiDevice.En_USBAccessoryState.InRicezione:
-                    // For the first ticks after connecting, counting is restarted each time so the
-                    // odometer starts from a settled zero.
-                    if (Prv_CountCicli < Prv_CountCicli_AzzeramentoOdometro)
-                    {
-                        Prv_CountCicli++;
-                        StartCounting();
-                    }
-                    if (ReadValues())
-                    {
-                        AppPresence();
-                        // If the odometer has not changed for 5 minutes, counting is restarted.
-                        if (clsFunz.GetTimeMinutes(Prv_DTLastChangeOdometro) >= 5) StartCounting();
-                    }
-                    break;
-
-                case clsDatiDevice.En_USBAccessoryState.DisconnessioneApp:
-                    AppDisconnect();
-                    clsDatiDevice._USBAccessoryState = clsDatiDevice.En_USBAccessoryState.Scollegato;
-                    break;
-
-                case clsDatiDevice.En_USBAccessoryState.Scollegato:
-                    Prv_CountCicli = 0;
-                    clsDatiDevice.DATI_AIT.Odometro = 0;
-                    closeUsbAccessory();
-                    // Waits at least 60 seconds after the last read/write error before retrying,
-                    // so a failing device is not reopened on every 600 ms tick.
-                    if (clsFunz.GetTimeSeconds(Prv_DTInErrors) > 60)
-                    {
-                        // Empty serial and version tell listeners that no device is attached.
-                        DatiAitEvent("", "");
-                        clsDatiDevice._USBAccessoryState = clsDatiDevice.En_USBAccessoryState.InAttesaCollegamento;
-                    }
-                    break;
-
-                case clsDatiDevice.En_USBAccessoryState.InErrore:
-                    clsDatiDevice._USBAccessoryState = clsDatiDevice.En_USBAccessoryState.Scollegato;
-                    break;
+                    case clsDatiDevice.En_USBAccessoryState.InErrore:
+                        clsDatiDevice._USBAccessoryState = clsDatiDevice.En_USBAccessoryState.Scollegato;
+                        break;
+                }
             }
-            _inTimer = false;
+            finally
+            {
+                _inTimer = false;
+            }
         }
 
         //
@@ -439,14 +448,13 @@ namespace talvalix
                 try
                 {
                     // A frame is used only if it starts with 0x02 and holds at least 6 bytes; a
-                    // shorter frame throws IndexOutOfRange, which the IOException catch does not
-                    // handle.
+                    // shorter one is read and left. The end of the stream (-1) is a read error.
                     n = inputSTream.Read(buffer);
                     byte[] Data = new byte[n];
                     for (int i = 0; i < n; i++) Data[i] = buffer[i];
                     s += BitConverter.ToString(Data);
 
-                    if (buffer[0] == 0x02)
+                    if (n >= 6 && buffer[0] == 0x02)
                     {
                         // Bit 0 of byte 1 means occupied and bit 2 means the light signal.
                         if ((Data[1] & 0x01) == 0x01) StatoTassametroEvent(clsDatiDevice.En_Tassametro.Occupato);
@@ -466,7 +474,7 @@ namespace talvalix
                     }
                     _retVal = true;
                 }
-                catch (Java.IO.IOException e)
+                catch (System.Exception e)
                 {
                     Prv_DTInErrors = DateTime.Now;
                     _Log(En_TypeLog.Error, "LETTURA IN ERRORE: " + e.Message);

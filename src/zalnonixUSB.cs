@@ -30,6 +30,8 @@ namespace talvalix
 
                     // RISPOSTA ALLA RICHIESTA PERMESSI
                     default:
+                        // Any answer ends the pending request, so a refused one can be asked again.
+                        clsUSBTassametro._permissionRequestPending = false;
                         UsbAccessory accessory = (UsbAccessory)intent.GetParcelableExtra(UsbManager.ExtraAccessory);
                         if (accessory != null && intent.GetBooleanExtra(UsbManager.ExtraPermissionGranted, false))
                         {

@@ -1,4 +1,7 @@
+using System;
+using System.IO;
 using System.Linq;
+using StandIn;
 using Xunit;
 using static talvalix.clsDatiDevice;
 
@@ -36,6 +39,42 @@ namespace talvalix.Tests
             Until(() => { meter.Pulses = 0x012345; return DATI_AIT.Odometro == 0x012345; }, 20);
             Assert.Equal(En_Tassametro.Occupato, _tsTassametro);
             Assert.True(DATI_AIT.DevioLuci);
+        }
+
+        [Fact]
+        public void AShortFrameIsLeftAndTheMeterIsStillRead()
+        {
+            var shortFrameMeter = new ShortFrameMeter();
+            meter.Unplug();
+            Until(() => _USBAccessoryState == En_USBAccessoryState.InAttesaCollegamento);
+            Hardware.PlugAccessory("1A", "1.0", shortFrameMeter, Stream.Null);
+
+            Until(() => shortFrameMeter.Reads > ShortFrameMeter.ShortAt + 3, 20);
+            Assert.Equal(En_USBAccessoryState.InRicezione, _USBAccessoryState);
+        }
+
+        /// <summary>A meter whose one frame comes cut short: two bytes of an occupied frame.</summary>
+        sealed class ShortFrameMeter : Stream
+        {
+            public const int ShortAt = 3;
+            public volatile int Reads;
+
+            public override int Read(byte[] buffer, int offset, int count)
+            {
+                var frame = Reads++ == ShortAt ? new byte[] { 0x02, 0x01 } : new byte[] { 0x02, 0x00, 0, 0, 0, 0 };
+                Array.Copy(frame, 0, buffer, offset, frame.Length);
+                return frame.Length;
+            }
+
+            public override void Write(byte[] buffer, int offset, int count) { }
+            public override bool CanRead => true;
+            public override bool CanWrite => false;
+            public override bool CanSeek => false;
+            public override long Length => throw new NotSupportedException();
+            public override long Position { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
+            public override void Flush() { }
+            public override long Seek(long offset, SeekOrigin origin) => throw new NotSupportedException();
+            public override void SetLength(long value) => throw new NotSupportedException();
         }
 
         [Fact]
