@@ -73,20 +73,35 @@ namespace talvalix
         {
             if (mediaRecorders.TryRemove(id, out MediaRecorder mediaRecorder))
             {
-                mediaRecorder.Stop();
+                // Stop throws when no audio has been recorded yet; the recorder is released anyway.
+                try
+                {
+                    mediaRecorder.Stop();
+                }
+                catch (Java.Lang.RuntimeException) { }
                 mediaRecorder.Release();
             }
         }
 
         /// <summary>
         /// The consumer gets (ok, server id). It is called with (false, 0) when the id is not
-        /// recording or encoding fails. Otherwise it is called on a worker thread after the upload.
+        /// recording, nothing was recorded yet or encoding fails. Otherwise it is called on a worker
+        /// thread after the upload.
         /// </summary>
         public static void commit(int id, string url, Dictionary<string, string> param, Action<bool, int> consumer)
         {
             if (mediaRecorders.TryRemove(id, out MediaRecorder mediaRecorder))
             {
-                mediaRecorder.Stop();
+                try
+                {
+                    mediaRecorder.Stop();
+                }
+                catch (Java.Lang.RuntimeException)
+                {
+                    mediaRecorder.Release();
+                    consumer(false, 0);
+                    return;
+                }
                 mediaRecorder.Release();
                 string audioFile = Path.Combine(Path.GetTempPath(), $"rec_{id}.3gp");
 
@@ -101,9 +116,8 @@ namespace talvalix
                             bool s = success;
                             int rid = 0;
 
-                            // A reply that is not JSON or lacks r, data or data.id throws here.
-                            // The error is swallowed, so s keeps the transport result and rid
-                            // stays 0 for any part not yet read.
+                            // A reply that is not JSON or lacks r, data or data.id throws here,
+                            // and the upload counts as failed.
                             try
                             {
                                 JSONObject r = new JSONObject(response);
@@ -112,7 +126,7 @@ namespace talvalix
                                 s = success && r.GetString("r").Equals("OK");
                                 rid = r.GetJSONObject("data").GetInt("id");
                             }
-                            catch (Java.Lang.Exception) { }
+                            catch (Java.Lang.Exception) { s = false; }
 
                             consumer(s, rid);
                         });
@@ -155,9 +169,8 @@ namespace talvalix
                 try
                 {
                     UriBuilder uriBuilder = new UriBuilder(url);
-                    // A query pair without '=' gets a null key here, and Dictionary.Add throws
-                    // ArgumentNullException for it. An existing ID key also makes Add throw. These
-                    // are .NET exceptions, not Java ones, so the catch below does not handle them.
+                    // An existing ID key makes Add throw. That is a .NET exception, not a Java one,
+                    // so the catch below does not handle it.
                     Dictionary<string, string> query = HttpUtility.ParseQueryString(uriBuilder.Query);
                     query.Add("ID", id.ToString());
                     uriBuilder.Query = query.ToString();
@@ -185,6 +198,7 @@ namespace talvalix
 
                         while ((nRead = httpConnection.InputStream.Read(data, 0, data.Length)) > 0)
                             memoryStream.Write(data, 0, nRead);
+                        httpConnection.InputStream.Close();
 
                         string response = Encoding.UTF8.GetString(memoryStream.ToArray());
                         memoryStream.Close();
@@ -241,14 +255,17 @@ namespace talvalix
 
                             string audioFile = Path.Combine(Path.GetTempPath(), $"rec_{id}.3gp");
                             // FileMode.Create truncates an earlier recording with the same id.
-                            FileStream fileStream = new FileStream(audioFile, FileMode.Create);
-                            int nRead;
-                            byte[] data = new byte[16384];
+                            using (FileStream fileStream = new FileStream(audioFile, FileMode.Create))
+                            {
+                                int nRead;
+                                byte[] data = new byte[16384];
 
-                            while ((nRead = httpConnection.InputStream.Read(data, 0, data.Length)) > 0)
-                                fileStream.Write(data, 0, nRead);
+                                while ((nRead = httpConnection.InputStream.Read(data, 0, data.Length)) > 0)
+                                    fileStream.Write(data, 0, nRead);
+                                httpConnection.InputStream.Close();
 
-                            fileStream.Close();
+                                fileStream.Close();
+                            }
                             consumer(true);
                         }
                         else
@@ -264,7 +281,7 @@ namespace talvalix
 
         /// <summary>
         /// Minimal query-string parser. ParseQueryString returns an HttpQSCollection, whose
-        /// ToString rebuilds "k=v&amp;k2=v2" with no re-encoding.
+        /// ToString rebuilds "k=v&amp;k2=v2" with keys and values URL-encoded.
         /// </summary>
         public sealed class HttpUtility
         {
@@ -281,7 +298,7 @@ namespace talvalix
                 bool first = true;
 
                 // Each pass reads one "name=value" pair. namePos becomes -1 after the last pair,
-                // which ends the loop. For "a=1&b" this gives a→"1" and null→"b".
+                // which ends the loop. For "a=1&b&" this gives a→"1" and b→"".
                 while (namePos <= decodedLength)
                 {
                     int valuePos = -1, valueEnd = -1;
@@ -329,8 +346,10 @@ namespace talvalix
                     }
                     string value = WebUtility.UrlDecode(decoded.Substring(valuePos, (valueEnd - valuePos)));
 
-                    // Repeated names throw on Add, and so does a second pair without '='.
-                    result.Add(name, value);
+                    // A pair without '=' is a name with no value; the empty pair after a trailing
+                    // '&' is left out. Repeated names throw on Add.
+                    if (name == null) { name = value; value = ""; }
+                    if (name.Length > 0) result.Add(name, value);
                     if (namePos == -1)
                         break;
                 }
@@ -348,9 +367,9 @@ namespace talvalix
 
                     foreach (string key in Keys)
                     {
-                        // Keys and values are written back decoded, so values containing '&' or
-                        // '=' do not round-trip.
-                        stringBuilder.Append(string.Format("{0}={1}&", key, this[key]));
+                        // Keys and values are encoded again, as they came, so values containing
+                        // '&' or '=' round-trip.
+                        stringBuilder.Append(string.Format("{0}={1}&", WebUtility.UrlEncode(key), WebUtility.UrlEncode(this[key])));
                     }
 
                     if (stringBuilder.Length() > 0)
@@ -399,8 +418,8 @@ namespace talvalix
         }
 
         /// <summary>
-        /// Writes base64 text of gzip(input) into outputStream. Returns false only on a Java
-        /// exception, in which case outputStream may be empty.
+        /// Writes base64 text of gzip(input) into outputStream and closes the input. Returns false
+        /// only on a Java exception, in which case outputStream may be empty.
         /// </summary>
         private static bool gzEncode(InputStream inputStream, MemoryStream outputStream)
         {
@@ -428,6 +447,10 @@ namespace talvalix
             catch (Java.Lang.Exception)
             {
                 return false;
+            }
+            finally
+            {
+                inputStream.Close();
             }
             return true;
         }
@@ -509,6 +532,7 @@ namespace talvalix
 
                     while ((nRead = httpConnection.InputStream.Read(data, 0, data.Length)) > 0)
                         memoryStream.Write(data, 0, nRead);
+                    httpConnection.InputStream.Close();
 
                     string response = Encoding.UTF8.GetString(memoryStream.ToArray());
                     memoryStream.Close();
