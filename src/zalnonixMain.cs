@@ -534,6 +534,8 @@ namespace talvalix
             }
             catch (System.Exception)
             {
+                // The state cannot be read: it is not taken for mobile data turned off.
+                return true;
             }
 
             return false;
@@ -973,12 +975,15 @@ namespace talvalix
 
             if (clsDatiDevice._InModalitaTest)
             {
-                // The menu icon is dimmed in test mode. The check avoids setting the same alpha
-                // again on every tick.
-                if (imgMenu.Alpha != 150f)
+                // The menu icon is dimmed in test mode (alpha 150 of 255). The check avoids setting
+                // the same alpha again on every tick.
+                RunOnUiThread(() =>
                 {
-                    imgMenu.Alpha = 150;
-                }
+                    if (imgMenu.Alpha != 150f / 255)
+                    {
+                        imgMenu.Alpha = 150f / 255;
+                    }
+                });
             }
 
             RunOnUiThread(() =>
@@ -1017,7 +1022,7 @@ namespace talvalix
                 if (clsFunz.GetTimeSeconds(Prv_DTLastAllarme) > 15)
                 {
                     clsDatiDevice.InPrepareAllarmeSicurezza = false;
-                    txtSiglaTaxi.SetTextColor(Color.ParseColor("#FFFFFF"));
+                    RunOnUiThread(() => txtSiglaTaxi.SetTextColor(Color.ParseColor("#FFFFFF")));
                 }
             }
 
