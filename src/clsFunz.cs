@@ -232,11 +232,10 @@ namespace talvalix
                 Ext_Lon1 = Ext_Lon1 / DegreesToRadians;
                 Ext_Lon2 = Ext_Lon2 / DegreesToRadians;
                 // Spherical law of cosines. Rounding can push the argument just over 1 for
-                // identical points; Math.Acos then returns NaN rather than throwing.
-                distance = (Math.Acos((Math.Sin(Ext_Lat1) * Math.Sin(Ext_Lat2)) + (Math.Cos(Ext_Lat1) * Math.Cos(Ext_Lat2) * Math.Cos(Ext_Lon1 - Ext_Lon2))));
+                // identical points, so it is held at 1 (distance 0) rather than giving NaN.
+                distance = (Math.Acos(Math.Min(1, (Math.Sin(Ext_Lat1) * Math.Sin(Ext_Lat2)) + (Math.Cos(Ext_Lat1) * Math.Cos(Ext_Lat2) * Math.Cos(Ext_Lon1 - Ext_Lon2)))));
                 // 3437.7387 nautical miles per radian of arc times 1852 metres per nautical mile,
-                // rounded to whole metres. Example: 0.001 rad gives about 6366 m. NaN reaching
-                // this conversion throws, and the catch returns 0.
+                // rounded to whole metres. Example: 0.001 rad gives about 6366 m.
                 distance = Convert.ToInt64((distance * 3437.7387 * 1852)); /* convert to meters */
             }
             catch
