@@ -2814,8 +2814,8 @@ namespace talvalix
                         {
                             Ext_Turno = t;
 
-                            DateTime Ext_DT_TurnoIni = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy") + " " + t.TXOraIni1);
-                            DateTime Ext_DT_TurnoFin = Convert.ToDateTime(DateTime.Now.ToString("dd/MM/yyyy") + " " + t.TXOraFin1);
+                            DateTime Ext_DT_TurnoIni = Convert.ToDateTime(DateTime.Now.ToShortDateString() + " " + t.TXOraIni1);
+                            DateTime Ext_DT_TurnoFin = Convert.ToDateTime(DateTime.Now.ToShortDateString() + " " + t.TXOraFin1);
 
                             if ((DateTime.Now >= Ext_DT_TurnoIni.AddMinutes(-Ext_Turno.IMinCollabBefore)) && (DateTime.Now < Ext_DT_TurnoIni))
                             {
@@ -2965,7 +2965,10 @@ namespace talvalix
                 clsDatiDevice.MSG_LIBERO = "Situazione di pericolo. Richiesta d'aiuto!";
                 if (clsDatiDevice._gpLatitudine != 0 && clsDatiDevice._gpLongitudine != 0) {
                     Geocoder geocoder = new Geocoder(this, Java.Util.Locale.Italian);
-                    var addresses = geocoder.GetFromLocation(clsDatiDevice._gpLatitudine, clsDatiDevice._gpLongitudine, 1);
+                    // Without network the address lookup throws: the alarm then goes without it.
+                    IList<Address> addresses = null;
+                    try { addresses = geocoder.GetFromLocation(clsDatiDevice._gpLatitudine, clsDatiDevice._gpLongitudine, 1); }
+                    catch { }
 
                     if (addresses != null)
                     {
