@@ -42,8 +42,8 @@ namespace talvalix
         ImageButton btnClienteAbituale = null;
 
         /// <summary>
-        /// Per-adapter, not per-row: these hold the values of the last row drawn by GetView, so
-        /// lblInfo_OnClick acts on that row whatever label was tapped.
+        /// Per-adapter, not per-row: these hold the values of the last row drawn by GetView; each
+        /// row's info also goes on its own lblInfo's Tag, which lblInfo_OnClick reads.
         /// </summary>
         double _Latitudine = 0;
         double _Longitudine = 0;
@@ -137,6 +137,7 @@ namespace talvalix
                 lblInfo.Visibility = ViewStates.Visible;
             }
             else lblInfo.Visibility = ViewStates.Invisible;
+            lblInfo.Tag = _Info;
 			_Latitudine = item.Latitudine;
 			_Longitudine = item.Longitudine;
 
@@ -295,11 +296,12 @@ namespace talvalix
             return view;
         }
         /// <summary>
-        /// Opens the info screen through the shared clsDatiDevice.TXString; an empty _Info tells
-        /// the driver to scroll so the row is redrawn and reloaded.
+        /// Opens the info screen through the shared clsDatiDevice.TXString with the tapped row's
+        /// info; an empty _Info tells the driver to scroll so the row is redrawn and reloaded.
         /// </summary>
         protected void lblInfo_OnClick(object sender, EventArgs eventArgs)
         {
+            _Info = (string)((TextView)sender).Tag;
             if (_Info != "")
             {
                 clsDatiDevice.TXString = _Info;

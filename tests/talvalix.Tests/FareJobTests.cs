@@ -30,6 +30,28 @@ namespace talvalix.Tests
             Assert.Equal("CLIENTE CON DEAMBULATORE: AIUTARE A SALIRE", Text("lblTesto"));
         }
 
+        [Fact]
+        public void J21_EachRowShowsItsOwnInfo()
+        {
+            var other = Server.State.CorsaById(9001);
+            other.Dt = Server.State.CorsaById(9002).Dt.AddHours(-1);
+            other.Info = "PORTARE IL SEGGIOLINO";
+            Login();
+            Day(DateTime.Today.AddDays(-1));
+
+            On("zalnonixCorsaElencoShow");
+            Assert.Equal("2 CORSE TROVATE", Text("lblSpazio"));
+            for (int row = 0; row < 2; row++)
+            {
+                string info = Server.State.CorsaById(long.Parse(Text("txtIDCorsa", row))).Info;
+                Phone.Tap("lblInfo", row);
+                On("zalnonixCorsaInfo");
+                Assert.Equal(info, Text("lblTesto"));
+                Phone.Tap("imgClose");
+                On("zalnonixCorsaElencoShow");
+            }
+        }
+
         [Theory]
         [InlineData(1, "Non e' possibile consultare le corse di un giorno futuro.")]
         [InlineData(-5, "Nessuna corsa trovata per il giorno {0:dd/MM/yyyy}.")]
