@@ -53,19 +53,15 @@ namespace talvalix
 
             imgClose.Click += imgClose_OnClick;
 
-            // Expects at least one ';' in TXString; with none, sValues[1] throws IndexOutOfRange.
-            // Text containing ';' is cut at the first one.
+            // The flag is the part after the last ';', so a text containing ';' is shown whole.
             string[] sValues = clsDatiDevice.TXString.Split(new char[] { ';' });
             // Flag "0" means the ride screen should be reopened on close; any other value closes
             // the notice only. Example: "Cliente in arrivo;0" shows "Cliente in arrivo" and then
             // the ride.
-            if (sValues[1] == "0") _ShowCorsa = true; else _ShowCorsa = false;
+            if (sValues[sValues.Length - 1] == "0") _ShowCorsa = true; else _ShowCorsa = false;
 
-            // TXString is overwritten with the text part alone, so a later OnCreate on the same
-            // value finds no ';' and fails at the split above.
-            clsDatiDevice.TXString = sValues[0];
-
-            lblTesto.Text = clsDatiDevice.TXString;
+            // TXString keeps its flag, so an OnCreate after a recreation reads the same value.
+            lblTesto.Text = string.Join(";", sValues, 0, sValues.Length - 1);
         }
 
         public override bool OnKeyDown(Keycode keyCode, KeyEvent e)

@@ -52,6 +52,24 @@ namespace talvalix.Tests
             }
         }
 
+        [Fact]
+        public void J21_TheInfoIsShownWholeAlsoWhenTheScreenIsCreatedAgain()
+        {
+            Server.State.CorsaById(9002).Info = "CLIENTE CON DEAMBULATORE; AIUTARE A SALIRE";
+            Login();
+            Day(DateTime.Today.AddDays(-1));
+            On("zalnonixCorsaElencoShow");
+            Phone.Tap("lblInfo");
+            On("zalnonixCorsaInfo");
+            Assert.Equal("CLIENTE CON DEAMBULATORE; AIUTARE A SALIRE", Text("lblTesto"));
+            Phone.Tap("imgClose");
+            On("zalnonixCorsaElencoShow");
+
+            Phone.Launch(typeof(zalnonixCorsaInfo));
+            On("zalnonixCorsaInfo");
+            Assert.Equal("CLIENTE CON DEAMBULATORE; AIUTARE A SALIRE", Text("lblTesto"));
+        }
+
         [Theory]
         [InlineData(1, "Non e' possibile consultare le corse di un giorno futuro.")]
         [InlineData(-5, "Nessuna corsa trovata per il giorno {0:dd/MM/yyyy}.")]
