@@ -199,12 +199,11 @@ namespace talvalix
 
 			// Trovo il posteggio più vicino
 			Prv_Posteggio = clsFunz.GetPosteggioByGpsNear(clsDatiDevice._gpLatitudine, clsDatiDevice._gpLongitudine, 0, ref dist0);
-			// Each call overwrites Prv_Posteggio, so the rank kept is the one returned for point
-			// 4; only the distance out-parameters differ between calls.
-			Prv_Posteggio = clsFunz.GetPosteggioByGpsNear(clsDatiDevice._gpLatitudine, clsDatiDevice._gpLongitudine, 1, ref dist1);
-			Prv_Posteggio = clsFunz.GetPosteggioByGpsNear(clsDatiDevice._gpLatitudine, clsDatiDevice._gpLongitudine, 2, ref dist2);
-			Prv_Posteggio = clsFunz.GetPosteggioByGpsNear(clsDatiDevice._gpLatitudine, clsDatiDevice._gpLongitudine, 3, ref dist3);
-			Prv_Posteggio = clsFunz.GetPosteggioByGpsNear(clsDatiDevice._gpLatitudine, clsDatiDevice._gpLongitudine, 4, ref dist4);
+			// The distances to the four points are those of this same rank.
+			dist1 = clsFunz.CalcDist2P(clsDatiDevice._gpLatitudine, clsDatiDevice._gpLongitudine, Prv_Posteggio.Lat1, Prv_Posteggio.Lon1);
+			dist2 = clsFunz.CalcDist2P(clsDatiDevice._gpLatitudine, clsDatiDevice._gpLongitudine, Prv_Posteggio.Lat2, Prv_Posteggio.Lon2);
+			dist3 = clsFunz.CalcDist2P(clsDatiDevice._gpLatitudine, clsDatiDevice._gpLongitudine, Prv_Posteggio.Lat3, Prv_Posteggio.Lon3);
+			dist4 = clsFunz.CalcDist2P(clsDatiDevice._gpLatitudine, clsDatiDevice._gpLongitudine, Prv_Posteggio.Lat4, Prv_Posteggio.Lon4);
 
 			txtPosteggio.Text = Prv_Posteggio.Descrizione;
             // Checks against 25 as the quadrilateral parameter; a result with IDPosteggio 0 means

@@ -217,6 +217,26 @@ namespace talvalix.Tests
             Until(() => stand.LatV[2] == 45.48550 && stand.LonV[2] == 9.20350);
             On("zalnonixCoordPost");
         }
+
+        [Fact]
+        public void TheSurveyKeepsTheStandNearestByItsCentre()
+        {
+            Login();
+            Hardware.Gps(45.4851, 9.1960, 0);   // STAZIONE CENTRALE's centre is nearer, PORTA GARIBALDI's corner 4
+            Until(() => _gpFixed);
+            Phone.Launch(typeof(zalnonixCoordPost));
+            On("zalnonixCoordPost");
+            Until(() => Text("txtPosteggio") != "");
+            Assert.Equal("STAZIONE CENTRALE", Text("txtPosteggio"));
+            Assert.StartsWith("Centro = 626, P1 = 584, P2 = 588, P3 = 667, P4 = 664,", Text("txtDistanza"));
+            Phone.Check("rdbPunto4");
+            Phone.Tap("btnImposta");
+            Confirm();
+
+            var stand = Server.State.PosteggioById(1);
+            Until(() => stand.LatV[4] == 45.4851 && stand.LonV[4] == 9.1960);
+            Assert.Equal(45.484520, Server.State.PosteggioById(3).LatV[4]);
+        }
         #endregion
 
         #region J34 settings and device taps
