@@ -146,9 +146,7 @@ namespace talvalix
                     // Expiry is start time plus tempoValidita seconds, e.g. start 10:00:00 with
                     // 120 s expires at 10:02:00.
                     DateTime dtScaduta = clsDatiDevice.prioritaPosteggio.dtInizio.AddSeconds(clsDatiDevice.prioritaPosteggio.tempoValidita);
-                    // Convert.ToInt16 throws OverflowException if the difference goes past ±32767
-                    // seconds (about 9 hours), e.g. for a very old start time.
-                    int rv = Convert.ToInt16((dtScaduta - DateTime.Now).TotalSeconds);
+                    int rv = Convert.ToInt32((dtScaduta - DateTime.Now).TotalSeconds);
                     if (rv <= 0)
                     {
                         clsDatiDevice.AddCommand(clsDatiDevice.En_Comandi.SetPrioritaAlPosteggio, this);

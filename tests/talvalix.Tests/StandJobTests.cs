@@ -247,6 +247,23 @@ namespace talvalix.Tests
             Until(() => Shown("imgPrioritaPosteggio") != null);
         }
 
+        [Fact]
+        public void APriorityOfTenHoursIsShownAgainFromTheRideActions()
+        {
+            Server.State.Flotta.MinutiPriorita = 600;
+            PriorityFromTheLastRide();
+            Phone.Tap("imgClose");
+            On("zalnonixMain");
+            Phone.Tap("imgUltimaCorsa");
+            On("zalnonixCorsaShow");
+            Phone.Tap("btnAzioni");
+            On("zalnonixCorsaM");
+            Phone.Tap("btnPrioritaPosteggio");
+
+            On("zalnonixPrioritaPosteggio");
+            Assert.Equal(0, Driver("TX101").Priorita.Rinnovi);
+        }
+
         [Theory]
         [InlineData("by hand")]
         [InlineData("gps off")]
