@@ -359,6 +359,10 @@ namespace talvalix
             Int32 xDiff;
             DateTime xDt = DateTime.Now;
 
+            // A tick that comes after zero was reached, before OnDestroy stops the timer, finds
+            // the ride already cleared below.
+            if (clsDatiDevice.CorsaNoTaxiSelezionata == null) return;
+
             // Seconds left to join this ride, clamped at 0. For example, TempoMax 60 with 75 s
             // gone gives -15, which becomes 0 and closes the screen.
             xDiff = (Int32)((TimeSpan)(xDt - clsDatiDevice.CorsaNoTaxiSelezionata.Dt)).TotalSeconds;
