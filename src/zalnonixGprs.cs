@@ -300,9 +300,9 @@ namespace talvalix {
             NetworkInfo oNetworkInfo = oConnectivityManager.ActiveNetworkInfo;
             if (oNetworkInfo != null && oNetworkInfo.IsConnected) {
                 // The active network is connected here, so if the mobile network is not in the
-                // Connected state the code assumes the active one is WiFi; any other transport
-                // such as ethernet or VPN is also reported as WiFi.
-                NetworkInfo.State oNetworkInfoState = oConnectivityManager.GetNetworkInfo(ConnectivityType.Mobile).GetState();
+                // Connected state (or the device has none) the code assumes the active one is WiFi;
+                // any other transport such as ethernet or VPN is also reported as WiFi.
+                NetworkInfo.State oNetworkInfoState = oConnectivityManager.GetNetworkInfo(ConnectivityType.Mobile)?.GetState();
                 if (oNetworkInfoState == NetworkInfo.State.Connected) {
                     return "RETE MOBILE";
                 } else {
