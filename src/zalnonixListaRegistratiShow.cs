@@ -195,9 +195,8 @@ namespace talvalix
                 // selezionePosizione(0) only clamps it and refreshes the label and the confirm
                 // button.
                 nuovaPosizione = clsDatiDevice._prIOrdineReg;
-                // This call sets the label text and button visibility from the timer thread,
-                // outside RunOnUiThread.
-                selezionePosizione(0);
+                // This call sets the label text and button visibility, so it runs on the UI thread.
+                RunOnUiThread(() => { selezionePosizione(0); });
 
                 RunOnUiThread(() => { rlCP.Visibility = ViewStates.Visible; });
             }
