@@ -99,8 +99,9 @@ namespace talvalix
 
         void OnTimer(object source, System.Timers.ElapsedEventArgs e)
         {
-            // Stop first, so that a slow tick cannot run a second time.
-            Prv_oTimer.Stop();
+            // Stop first, so that a slow tick cannot run a second time; after OnDestroy the
+            // field is null.
+            Prv_oTimer?.Stop();
 
             // These flags are also cleared in OnPause, so they are reset even if the screen is
             // left before the timer fires.
