@@ -70,13 +70,13 @@ namespace talvalix
 
 		/// <summary>
 		/// This runs off the UI thread. Stop comes before Finish so that later ticks do not call
-		/// Finish again.
+		/// Finish again; a tick still under way after OnDestroy finds the timer field null.
 		/// </summary>
 		private void OnTimerClose(object source, ElapsedEventArgs e)
 		{
 			if(clsDatiDevice.Basic_Access)
 			{
-				Prv_oTimerClose.Stop();
+				Prv_oTimerClose?.Stop();
 				this.Finish();
 			}
 		}
@@ -132,7 +132,7 @@ namespace talvalix
 		}
 
 		/// <summary>
-		/// The timer is stopped before it is released so that no tick touches a destroyed activity.
+		/// The timer is stopped before it is released so that no new tick touches a destroyed activity.
 		/// </summary>
 		protected override void OnDestroy() 
 		{

@@ -103,7 +103,7 @@ namespace talvalix
 			);
 			if(clsDatiDevice.Basic_Access)
 			{
-				Prv_oTimerClose.Stop();
+				Prv_oTimerClose?.Stop();
 				this.Finish();
 			}
 		}
@@ -238,7 +238,7 @@ namespace talvalix
 
 		protected override void OnDestroy() 
 		{
-			// The timer is stopped first so that no tick runs RunOnUiThread or Finish on a
+			// The timer is stopped first so that no new tick runs RunOnUiThread or Finish on a
 			// destroyed activity.
 			Prv_oTimerClose.Stop();
 			Prv_oTimerClose.Close();

@@ -166,7 +166,7 @@ namespace talvalix
             if (clsDatiDevice.AccessExecuted)
             {
                 clsDatiDevice.InAccessExecuting = false;
-                this.Prv_oTimerClose.Stop();
+                this.Prv_oTimerClose?.Stop();
                 Finish();
             }
 
@@ -246,7 +246,7 @@ namespace talvalix
             base.OnPause();
         }
         /// <summary>
-        /// Stops and disposes the timer so it cannot fire Finish on a destroyed activity.
+        /// Stops and disposes the timer so no new tick fires Finish on a destroyed activity.
         /// </summary>
         protected override void OnDestroy()
         {
