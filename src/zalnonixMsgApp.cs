@@ -199,22 +199,26 @@ namespace talvalix
 
 		/// <summary>
 		/// The auto-close path matches OK: it queues any pending command and clears the same flags.
+		/// It runs on the UI thread, like OK, so the two cannot both queue the command.
 		/// </summary>
 		private void OnTimerAutoClose(Object source, ElapsedEventArgs e)
 		{
-			clsDatiDevice._ccMsgErrToRead_FromWebService = false;
-
-			//Add Comando
-			if (clsDatiDevice._maComandoSuccessivo != clsDatiDevice.En_Comandi.Nessuno)
+			RunOnUiThread(() =>
 			{
-				if (clsDatiDevice._maComandoSuccessivo == clsDatiDevice.En_Comandi.RegistrazioneAlPosteggio)
-					clsDatiDevice.RegistrazioneAlPosteggioVerificaUltimaCorsa = false;
+				clsDatiDevice._ccMsgErrToRead_FromWebService = false;
 
-				clsDatiDevice.AddCommand(clsDatiDevice._maComandoSuccessivo, null);
-				clsDatiDevice._maComandoSuccessivo = clsDatiDevice.En_Comandi.Nessuno;
-			}
-			clsDatiDevice.Messaggio_ModalitaOffLine_InVisualizzazione = false;
-			this.Finish();
+				//Add Comando
+				if (clsDatiDevice._maComandoSuccessivo != clsDatiDevice.En_Comandi.Nessuno)
+				{
+					if (clsDatiDevice._maComandoSuccessivo == clsDatiDevice.En_Comandi.RegistrazioneAlPosteggio)
+						clsDatiDevice.RegistrazioneAlPosteggioVerificaUltimaCorsa = false;
+
+					clsDatiDevice.AddCommand(clsDatiDevice._maComandoSuccessivo, null);
+					clsDatiDevice._maComandoSuccessivo = clsDatiDevice.En_Comandi.Nessuno;
+				}
+				clsDatiDevice.Messaggio_ModalitaOffLine_InVisualizzazione = false;
+				this.Finish();
+			});
 		}
 	}
 }
