@@ -153,15 +153,19 @@ namespace talvalix
 
         private void OnTimerClose(object source, ElapsedEventArgs e)
         {
-            if (StartTouch > 0)
+            // The tap window is counted on the UI thread, where Img_Touch updates it too.
+            RunOnUiThread(() =>
             {
-                StartTouch++;
-                if (StartTouch >= 20)
+                if (StartTouch > 0)
                 {
-                    nTouch = 0;
-                    StartTouch = 0;
+                    StartTouch++;
+                    if (StartTouch >= 20)
+                    {
+                        nTouch = 0;
+                        StartTouch = 0;
+                    }
                 }
-            }
+            });
 
             if (clsDatiDevice.AccessExecuted)
             {
