@@ -186,6 +186,8 @@ namespace talvalix
                 // -1 marks a closed hour and overrides the number set just above, so it shows "C"
                 // rather than "-1".
                 if (valori[ora] == -1) lblOre[ora].Text = "C";
+                // A recycled row may still carry the highlight of an earlier hour.
+                lblOre[ora].SetBackgroundColor(Color.ParseColor("#00000000"));
             }
 
             //Evidenzia l'ora corrente
