@@ -153,20 +153,24 @@ namespace talvalix
 
         private void OnTimerClose(object source, ElapsedEventArgs e)
         {
-            if (StartTouch > 0)
+            // The tap window is counted on the UI thread, where Img_Touch updates it too.
+            RunOnUiThread(() =>
             {
-                StartTouch++;
-                if (StartTouch >= 20)
+                if (StartTouch > 0)
                 {
-                    nTouch = 0;
-                    StartTouch = 0;
+                    StartTouch++;
+                    if (StartTouch >= 20)
+                    {
+                        nTouch = 0;
+                        StartTouch = 0;
+                    }
                 }
-            }
+            });
 
             if (clsDatiDevice.AccessExecuted)
             {
                 clsDatiDevice.InAccessExecuting = false;
-                this.Prv_oTimerClose.Stop();
+                this.Prv_oTimerClose?.Stop();
                 Finish();
             }
 
@@ -246,7 +250,7 @@ namespace talvalix
             base.OnPause();
         }
         /// <summary>
-        /// Stops and disposes the timer so it cannot fire Finish on a destroyed activity.
+        /// Stops and disposes the timer so no new tick fires Finish on a destroyed activity.
         /// </summary>
         protected override void OnDestroy()
         {
