@@ -594,15 +594,17 @@ namespace talvalix
 				// cannot parse are also dropped silently.
 				if (Convert.ToDecimal(_ImportoText) <= Decimal.Zero)
 					return;
+
+				// ** Memorizzo i dati modificati
+
+				// A dot is read as the decimal comma, or as a thousands mark when the text has a
+				// comma ("1.234,50"); the comma is the decimal mark whatever the phone's language.
+				clsDatiDevice.ImportoCorsa = Convert.ToDecimal(_ImportoText.Replace(".", _ImportoText.Contains(",") ? "" : ","), new System.Globalization.CultureInfo("it-IT"));
 			}
 			catch
 			{
 				return;
 			}
-
-			// ** Memorizzo i dati modificati
-
-			clsDatiDevice.ImportoCorsa = Convert.ToDecimal(_ImportoText.Replace(".", ","));
 
 			AlertDialog builder = new AlertDialog.Builder(this.context).Create();
 			builder.SetTitle("CONFERMA");

@@ -201,15 +201,14 @@ namespace talvalix
             {
                 if (Convert.ToDecimal(mskImporto.Text) <= 0)
                     return;
+
+                // A dot is read as the decimal comma, or as a thousands mark when the text has a
+                // comma ("1.234,50"); the comma is the decimal mark whatever the phone's language.
+                clsDatiDevice.TICKET_8888.MNImporto = Convert.ToDecimal(mskImporto.Text.Replace(".", mskImporto.Text.Contains(",") ? "" : ","), new System.Globalization.CultureInfo("it-IT"));
             } catch
             {
                 return;
             }
-
-            // Dots are turned into commas before the stored conversion, so the saved amount
-            // assumes a culture that uses a comma as the decimal separator; the check above parsed
-            // the unchanged text.
-            clsDatiDevice.TICKET_8888.MNImporto = Convert.ToDecimal(mskImporto.Text.Replace(".", ","));
 
             // The amount is already written to TICKET_8888 before confirmation, so choosing
             // ANNULLA leaves the edited value in the shared voucher data.

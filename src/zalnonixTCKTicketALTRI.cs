@@ -169,15 +169,16 @@ namespace talvalix
             {
                 if (Convert.ToDecimal(mskImporto.Text) <= 0)
                     return;
+
+                // A dot is read as the decimal comma, or as a thousands mark when the text has a
+                // comma ("1.234,50", as a received voucher's amount is shown); the comma is the
+                // decimal mark whatever the phone's language, matching the other voucher forms.
+                clsDatiDevice.TICKET_ALTRI.MNImporto = Convert.ToDecimal(mskImporto.Text.Replace(".", mskImporto.Text.Contains(",") ? "" : ","), new System.Globalization.CultureInfo("it-IT"));
             }
             catch
             {
                 return;
             }
-
-            // Dots are replaced by commas, matching the other voucher forms, so the value depends
-            // on a comma-decimal culture.
-            clsDatiDevice.TICKET_ALTRI.MNImporto = Convert.ToDecimal(mskImporto.Text.Replace(".", ","));
 
             AlertDialog alert = new AlertDialog.Builder(this).Create();
             alert.SetTitle("CONFERMA");

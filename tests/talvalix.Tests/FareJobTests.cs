@@ -64,6 +64,22 @@ namespace talvalix.Tests
             Assert.Equal(27.50m, Server.State.CorsaById(9002).Importo);
         }
 
+        [Fact]
+        public void J22_AFareWithAThousandsDotIsSentAsTyped()
+        {
+            Login();
+            Menu("imgMenu03");
+            On("zalnonixCorsaImportoMenu");
+            Phone.Tap("btnComunica");
+            On("zalnonixCorsaImportoShow");
+            Phone.Type("mskImporto", "1.234,50");
+            Phone.Tap("btnInvia");
+            Phone.DialogButton("SI");
+
+            On("zalnonixMsgApp");
+            Assert.Equal(1234.50m, Server.State.CorsaById(9002).Importo);
+        }
+
         [Theory]
         [InlineData("btnCreditiMaturati", "CREDITI MATURATI", 1, "€ 32,50")]
         [InlineData("btnCreditiNonMaturati", "CREDITI NON MATURATI", 0, "€ 0,00")]

@@ -38,6 +38,24 @@ namespace talvalix.Tests
             Assert.Equal(12.50m, ticket.Importo);
         }
 
+        [Theory]
+        [InlineData("88880001", "btnTicket8888", "zalnonixTCKTicket8888", "btnInvia")]
+        [InlineData("ALB-77", "btnTicketALTRI", "zalnonixTCKTicketALTRI", "btnConferma")]
+        public void AnAmountWithAThousandsDotIsSentAsTyped(string code, string button, string screen, string send)
+        {
+            Login();
+            OpenTicketType(code, button);
+
+            On(screen);
+            if (send == "btnConferma") Phone.Item("lswProvenienze", 1);
+            Phone.Type("mskImporto", "1.234,50");
+            Phone.Tap(send);
+            Confirm();
+
+            On("zalnonixMsgApp");
+            Assert.Equal(1234.50m, Server.State.Ticket.Single().Importo);
+        }
+
         [Fact]
         public void AnUnknownCodeIsReportedAndAnEmptyOneSendsNothing()
         {
