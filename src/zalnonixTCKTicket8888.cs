@@ -197,6 +197,7 @@ namespace talvalix
         /// </summary>
         protected void btnInvia_OnClick(object sender, System.EventArgs eventArgs)
         {
+            decimal ldImporto;
             try
             {
                 if (Convert.ToDecimal(mskImporto.Text) <= 0)
@@ -204,14 +205,14 @@ namespace talvalix
 
                 // A dot is read as the decimal comma, or as a thousands mark when the text has a
                 // comma ("1.234,50"); the comma is the decimal mark whatever the phone's language.
-                clsDatiDevice.TICKET_8888.MNImporto = Convert.ToDecimal(mskImporto.Text.Replace(".", mskImporto.Text.Contains(",") ? "" : ","), new System.Globalization.CultureInfo("it-IT"));
+                ldImporto = Convert.ToDecimal(mskImporto.Text.Replace(".", mskImporto.Text.Contains(",") ? "" : ","), new System.Globalization.CultureInfo("it-IT"));
             } catch
             {
                 return;
             }
 
-            // The amount is already written to TICKET_8888 before confirmation, so choosing
-            // ANNULLA leaves the edited value in the shared voucher data.
+            // The amount is written to TICKET_8888 only on SI, so choosing ANNULLA leaves the
+            // shared voucher data as it was.
             AlertDialog alert = new AlertDialog.Builder(this).Create();
             alert.SetTitle("CONFERMA");
             alert.SetMessage("Conferma l'invio?");
@@ -219,6 +220,7 @@ namespace talvalix
             alert.SetCanceledOnTouchOutside(false);
             alert.SetButton("SI", (c, ev) =>
             {
+                clsDatiDevice.TICKET_8888.MNImporto = ldImporto;
                 ConfermaInvio();
             });
             alert.SetButton2("ANNULLA", (c, ev) =>
