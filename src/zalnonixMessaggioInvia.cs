@@ -336,14 +336,16 @@ namespace talvalix
         /// </summary>
         protected void GetMsg(int position)
         {
-            clsDatiDevice.DATI_MESSAGGIO.IDMessaggio = ((clsDatiDevice.Messaggio)clsDatiDevice.ArrayMessaggi[position]).IDMessaggio;
+            clsDatiDevice.DATI_MESSAGGIO.IDMessaggio = items[position].IDMessaggio;
             clsDatiDevice.AddCommand(clsDatiDevice.En_Comandi.GetMessaggio, context);
             context.Finish();
         }
 
         protected void imgCheck_OnClick(object sender, System.EventArgs eventArgs)
         {
-            int liPos = (int)((ImageButton)sender).Tag;
+            // The tag is the row's position in this adapter's filtered list; the same entry is
+            // found again in ArrayMessaggi, which also holds the entries that are not listed.
+            int liPos = clsDatiDevice.ArrayMessaggi.IndexOf(items[(int)((ImageButton)sender).Tag]);
 
             // Messaggio is copied back into ArrayMessaggi after the toggle, so the change is
             // stored in the shared array whether Messaggio is a value type or a reference type.

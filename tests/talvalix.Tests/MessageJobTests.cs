@@ -111,6 +111,34 @@ namespace talvalix.Tests
             Assert.Contains(101L, Server.State.Messaggi.Single(m => m.Titolo == "AVVISO").Archiviato);
         }
 
+        /// <summary>The list as the centre may send it: an entry without an id ahead of the two messages, which is not listed.</summary>
+        static void ListBehindAnUnlistedEntry()
+        {
+            ArrayMessaggi[1] = new Messaggio { IDMessaggio = 7, IDTaxista = 101, DTSpedizione = "2026-01-01 10:00:00", TXTitolo = "AVVISO" };
+            ArrayMessaggi[2] = new Messaggio { IDMessaggio = 5, IDTaxista = 101, DTSpedizione = "2026-01-01 09:00:00", TXTitolo = "TURNI" };
+            Phone.Launch(typeof(zalnonixMessaggioListShow));
+            ListShows(2);
+        }
+
+        [Fact]
+        public void ATappedRowOpensItsOwnMessage()
+        {
+            ListBehindAnUnlistedEntry();
+            Phone.Tap("txtTitolo", 2);
+            Assert.Equal(5, DATI_MESSAGGIO.IDMessaggio);
+        }
+
+        [Fact]
+        public void ACheckedRowIsTheOneArchived()
+        {
+            ListBehindAnUnlistedEntry();
+            Phone.Tap("imgCheck", 0);
+            Until(() => Phone.Ui(() => Phone.Find("lblArchivia").Visibility) == ViewStates.Visible);
+            Phone.Tap("lblArchivia");
+            Confirm();
+            Assert.Equal(new[] { 7L }, ArrayID.Cast<long>());
+        }
+
         [Fact]
         public void ARehookedRideOpensByItselfAndTheAnswerReachesTheCentre()
         {
