@@ -450,6 +450,10 @@ namespace talvalix
                 Prv_oTimer = null;
             }
 
+            // A recording still running when the screen closes is stopped and discarded, so the
+            // microphone does not go on recording.
+            csAudioRecord.stopRec(1000);
+
             clsDatiDevice.pageAudioOpen = false;
             base.OnDestroy();
         }

@@ -217,6 +217,19 @@ namespace talvalix.Tests
         }
 
         [Fact]
+        public void ClosingTheScreenStopsARunningRecording()
+        {
+            Login();
+            OpenNotes(0);
+            Phone.Tap("btnRegistra");
+            Phone.Tap("imgClose");
+
+            On("zalnonixMain");
+            Phone.Idle();
+            Assert.True(Recorded("recording stopped: " + Path.Combine(Path.GetTempPath(), "rec_1000.3gp")));
+        }
+
+        [Fact]
         public void ANoteForImmediateListeningOpensThePlayerByItself()
         {
             Login();
