@@ -71,8 +71,8 @@ namespace talvalix
 
             imgClose.Click += imgClose_OnClick;
             btnConferma.Click += btnConferma_OnClick;
-            // Confirm stays disabled until a row is clicked, because the click is the only thing
-            // that enables it.
+            // Confirm stays disabled until an origin is chosen: a row is clicked, or a received
+            // voucher's saved origin is restored below.
             btnConferma.Enabled = false;
 
             lswProvenienze.OnItemClickListener = this;
@@ -104,8 +104,8 @@ namespace talvalix
             mskImporto.Text = clsDatiDevice.TICKET_ALTRI.MNImporto.ToString("C").Replace("€", "").Trim();
 
             // For an already received voucher, the saved origin is checked, added to the code
-            // label, and the list is hidden so the origin cannot be changed. Confirm still stays
-            // disabled because no click has happened.
+            // label, and the list is hidden so the origin cannot be changed; confirm is enabled
+            // so the voucher can be sent again.
             if (clsDatiDevice._IDRicezioneTicket > 0)
             {
                 RunOnUiThread(() =>
@@ -116,6 +116,7 @@ namespace talvalix
                         Prv_ItemSelectedPosition = SelectedIndex;
                         txtCodice.Text = clsDatiDevice.TICKET_ALTRI.TXID + " - " + clsDatiDevice.TXString;
                         lswProvenienze.Visibility = ViewStates.Invisible;
+                        btnConferma.Enabled = true;
                     }
                 });
             }

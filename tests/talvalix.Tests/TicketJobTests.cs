@@ -124,6 +124,23 @@ namespace talvalix.Tests
             Assert.Equal("Cancellazione ticket eseguita!", Text("main_txtMessaggio"));
             Assert.Empty(Server.State.Ticket);
         }
+
+        [Fact]
+        public void AReceivedOtherVoucherCanBeSentAgain()
+        {
+            Server.State.Ticket.Add(new EngineServer.TicketRicevuto { Id = 77, IDTaxista = 101, Tipo = "ALTRI", Codice = "ALB-77", IDProvenienza = 2, Importo = 15m, Data = System.DateTime.Now });
+            Login();
+            OpenTicketType("", "btnVerificaTicket");
+            On("zalnonixTCKElencoShow");
+            Phone.Tap("btnEdit");
+
+            On("zalnonixTCKTicketALTRI");
+            Assert.Equal("ALB-77 - OSPEDALE", Text("txtCodice"));
+            Phone.Tap("btnConferma");
+            Confirm();
+            On("zalnonixMsgApp");
+            Assert.Equal("Ticket ALB-77 gia' comunicato.", Text("main_txtMessaggio"));
+        }
     }
 
     /// <summary>The 8888 form's rules: what the voucher's type, state and cancellation allow, and the list's total.</summary>
