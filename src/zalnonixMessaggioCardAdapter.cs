@@ -106,11 +106,12 @@ namespace talvalix
                 btnNonSiPorta = clsResize.rButton(btnNonSiPorta);
             }
 
-            // The title text chooses the card type. A row hidden here is never made visible again,
-            // so a recycled view can keep the panel hidden for a later reconnected ride.
+            // The title text chooses the card type. The panel is shown again for a reconnected
+            // ride, so a recycled view that hid it for an earlier item offers the buttons.
             if (item.TXTitolo != "CORSA RIAGGANCIATA") rlRiagganciata.Visibility = ViewStates.Invisible;
             else
             {
+                rlRiagganciata.Visibility = ViewStates.Visible;
                 // Handlers are removed before being added, so a recycled view keeps exactly one
                 // subscription per button.
                 btnSiPorta.Click -= BtnSiPorta_Click;
@@ -136,12 +137,17 @@ namespace talvalix
             txtTitolo.Text = item.TXTitolo;
             txtTesto.Text = item.TXTesto;
 
-            // There is no else branch, so a recycled view can keep the lime colour from an earlier
-            // item.
+            // Messages tied to a ride are lime, the others white, so a recycled view does not keep
+            // the lime colour from an earlier item.
             if (item.IDCorsa > 0)
             {
                 txtTitolo.SetTextColor(Color.Lime);
                 txtTesto.SetTextColor(Color.Lime);
+            }
+            else
+            {
+                txtTitolo.SetTextColor(Color.White);
+                txtTesto.SetTextColor(Color.White);
             }
 
 
