@@ -220,9 +220,9 @@ namespace talvalix
             try
             {
                 // Zero means no message is waiting to be played at once; the id is cleared to 0
-                // only after the download callback, so it is not started twice by the following
-                // ticks.
-                if (clsDatiDevice.idAudioMessaggioAscoltoImmediato != 0)
+                // only in the download callback, and no download starts while one runs, so the
+                // following ticks do not start it twice.
+                if (clsDatiDevice.idAudioMessaggioAscoltoImmediato != 0 && !clsDatiDevice.AudioInDownload)
                 {
                     for (int i = 0; i < clsDatiDevice.ArrayAudioMessaggi.Count; i++)
                     {

@@ -242,6 +242,27 @@ namespace talvalix.Tests
             Until(() => Played(note.IdFile));
             Assert.True(Recorded("sound: NotificaChatRadio"));
         }
+        [Fact]
+        public void ANoteForImmediateListeningIsDownloadedOnceOnASlowLine()
+        {
+            Login();
+            Server.Operator("note me TX101");
+            var note = Server.State.Note.Single();
+            OpenNotes(1);
+
+            var centre = new StringWriter();
+            var console = Console.Out;
+            Console.SetOut(centre);
+            try
+            {
+                // What the centre's answer sets for a note to be heard at once, while the line is slow.
+                Server.Slow(3000, () => idAudioMessaggioAscoltoImmediato = note.Id);
+                Until(() => Played(note.IdFile));
+                System.Threading.Thread.Sleep(1500);
+            }
+            finally { Console.SetOut(console); }
+            Assert.Single(centre.ToString().Split('\n'), l => l.Contains("download.php?ID=" + note.IdFile + " "));
+        }
         #endregion
 
         #region J35 messages to the driver

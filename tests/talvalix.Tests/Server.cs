@@ -43,6 +43,12 @@ namespace talvalix.Tests
             lock (gate) operatore.Esegui(new StringReader(command));
         }
 
+        /// <summary>A slow line: the centre answers nothing while the action runs and for this long after it.</summary>
+        public void Slow(int milliseconds, Action action)
+        {
+            lock (gate) { action(); Thread.Sleep(milliseconds); }
+        }
+
         public void Dispose()
         {
             clock.Dispose();
