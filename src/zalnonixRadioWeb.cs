@@ -278,10 +278,10 @@ namespace talvalix
                 setSelectedItemToPlayImeddiateAudioMessage();
                 try
                 {
-                    // The Registra button is hidden only while a recording is running, so its
-                    // visibility is what the timer uses to tell whether to count recording
-                    // seconds.
-                    if (btnRegistra.Visibility == ViewStates.Invisible)
+                    // The Invia button is shown only while a recording is running (it is hidden as
+                    // soon as it is tapped), so its visibility is what the timer uses to tell
+                    // whether to count recording seconds.
+                    if (btnInvia.Visibility == ViewStates.Visible)
                     {
                         Prv_CountRegistrazione++;
                         // Shows elapsed seconds as "00:ss", so 7 ticks read "00:07"; the limit
@@ -371,6 +371,11 @@ namespace talvalix
             postParams.Add("RecType", "centrale");
             postParams.Add("UserID", "54545");
 
+            // The recording ends with this tap: its duration is the seconds counted so far, and
+            // hiding Invia stops the count while the upload runs.
+            int liDurata = Prv_CountRegistrazione;
+            this.btnInvia.Visibility = ViewStates.Invisible;
+
             // The callback receives the server id of the uploaded file; only on success is it
             // stored with the duration and queued as AddAudioMessaggio.
             csAudioRecord.commit(1000, url, postParams, (ok, id) => this.RunOnUiThread(() =>
@@ -381,7 +386,7 @@ namespace talvalix
                     clsDatiDevice._idFileAudioMessaggio = lastId;
                     // The duration is the seconds counted by the timer, not measured from the
                     // audio.
-                    clsDatiDevice.durataAudio = Prv_CountRegistrazione;
+                    clsDatiDevice.durataAudio = liDurata;
                     clsDatiDevice.AddCommand(clsDatiDevice.En_Comandi.AddAudioMessaggio, null);
                     Toast.MakeText(this, "Audio inviato.", ToastLength.Short).Show();
                 }

@@ -188,6 +188,19 @@ namespace talvalix.Tests
         }
 
         [Fact]
+        public void ASlowUploadIsNotCountedInTheNoteLength()
+        {
+            Login();
+            OpenNotes(0);
+            Phone.Tap("btnRegistra");
+            Until(() => Text("txtTimeRec") == "00:02");
+            Server.Slow(3000, () => Phone.Tap("btnInvia"));
+
+            Until(() => Server.State.Note.Count == 1);
+            Assert.InRange(Server.State.Note.Single().Durata, 2, 3);
+        }
+
+        [Fact]
         public void TheTabsSplitNotesToTheDriverFromNotesToEveryone()
         {
             Login();
