@@ -111,6 +111,34 @@ namespace talvalix.Tests
             Assert.Contains(101L, Server.State.Messaggi.Single(m => m.Titolo == "AVVISO").Archiviato);
         }
 
+        /// <summary>The list as the centre may send it: an entry without an id ahead of the two messages, which is not listed.</summary>
+        static void ListBehindAnUnlistedEntry()
+        {
+            ArrayMessaggi[1] = new Messaggio { IDMessaggio = 7, IDTaxista = 101, DTSpedizione = "2026-01-01 10:00:00", TXTitolo = "AVVISO" };
+            ArrayMessaggi[2] = new Messaggio { IDMessaggio = 5, IDTaxista = 101, DTSpedizione = "2026-01-01 09:00:00", TXTitolo = "TURNI" };
+            Phone.Launch(typeof(zalnonixMessaggioListShow));
+            ListShows(2);
+        }
+
+        [Fact]
+        public void ATappedRowOpensItsOwnMessage()
+        {
+            ListBehindAnUnlistedEntry();
+            Phone.Tap("txtTitolo", 2);
+            Assert.Equal(5, DATI_MESSAGGIO.IDMessaggio);
+        }
+
+        [Fact]
+        public void ACheckedRowIsTheOneArchived()
+        {
+            ListBehindAnUnlistedEntry();
+            Phone.Tap("imgCheck", 0);
+            Until(() => Phone.Ui(() => Phone.Find("lblArchivia").Visibility) == ViewStates.Visible);
+            Phone.Tap("lblArchivia");
+            Confirm();
+            Assert.Equal(new[] { 7L }, ArrayID.Cast<long>());
+        }
+
         [Fact]
         public void ARehookedRideOpensByItselfAndTheAnswerReachesTheCentre()
         {
@@ -160,6 +188,19 @@ namespace talvalix.Tests
         }
 
         [Fact]
+        public void ASlowUploadIsNotCountedInTheNoteLength()
+        {
+            Login();
+            OpenNotes(0);
+            Phone.Tap("btnRegistra");
+            Until(() => Text("txtTimeRec") == "00:02");
+            Server.Slow(3000, () => Phone.Tap("btnInvia"));
+
+            Until(() => Server.State.Note.Count == 1);
+            Assert.InRange(Server.State.Note.Single().Durata, 2, 3);
+        }
+
+        [Fact]
         public void TheTabsSplitNotesToTheDriverFromNotesToEveryone()
         {
             Login();
@@ -189,6 +230,19 @@ namespace talvalix.Tests
         }
 
         [Fact]
+        public void ClosingTheScreenStopsARunningRecording()
+        {
+            Login();
+            OpenNotes(0);
+            Phone.Tap("btnRegistra");
+            Phone.Tap("imgClose");
+
+            On("zalnonixMain");
+            Phone.Idle();
+            Assert.True(Recorded("recording stopped: " + Path.Combine(Path.GetTempPath(), "rec_1000.3gp")));
+        }
+
+        [Fact]
         public void ANoteForImmediateListeningOpensThePlayerByItself()
         {
             Login();
@@ -200,6 +254,27 @@ namespace talvalix.Tests
             On("zalnonixRadioWeb", 20);
             Until(() => Played(note.IdFile));
             Assert.True(Recorded("sound: NotificaChatRadio"));
+        }
+        [Fact]
+        public void ANoteForImmediateListeningIsDownloadedOnceOnASlowLine()
+        {
+            Login();
+            Server.Operator("note me TX101");
+            var note = Server.State.Note.Single();
+            OpenNotes(1);
+
+            var centre = new StringWriter();
+            var console = Console.Out;
+            Console.SetOut(centre);
+            try
+            {
+                // What the centre's answer sets for a note to be heard at once, while the line is slow.
+                Server.Slow(3000, () => idAudioMessaggioAscoltoImmediato = note.Id);
+                Until(() => Played(note.IdFile));
+                System.Threading.Thread.Sleep(1500);
+            }
+            finally { Console.SetOut(console); }
+            Assert.Single(centre.ToString().Split('\n'), l => l.Contains("download.php?ID=" + note.IdFile + " "));
         }
         #endregion
 

@@ -38,6 +38,24 @@ namespace talvalix.Tests
             Assert.Equal(12.50m, ticket.Importo);
         }
 
+        [Theory]
+        [InlineData("88880001", "btnTicket8888", "zalnonixTCKTicket8888", "btnInvia")]
+        [InlineData("ALB-77", "btnTicketALTRI", "zalnonixTCKTicketALTRI", "btnConferma")]
+        public void AnAmountWithAThousandsDotIsSentAsTyped(string code, string button, string screen, string send)
+        {
+            Login();
+            OpenTicketType(code, button);
+
+            On(screen);
+            if (send == "btnConferma") Phone.Item("lswProvenienze", 1);
+            Phone.Type("mskImporto", "1.234,50");
+            Phone.Tap(send);
+            Confirm();
+
+            On("zalnonixMsgApp");
+            Assert.Equal(1234.50m, Server.State.Ticket.Single().Importo);
+        }
+
         [Fact]
         public void AnUnknownCodeIsReportedAndAnEmptyOneSendsNothing()
         {
@@ -105,6 +123,23 @@ namespace talvalix.Tests
             On("zalnonixMsgApp");
             Assert.Equal("Cancellazione ticket eseguita!", Text("main_txtMessaggio"));
             Assert.Empty(Server.State.Ticket);
+        }
+
+        [Fact]
+        public void AReceivedOtherVoucherCanBeSentAgain()
+        {
+            Server.State.Ticket.Add(new EngineServer.TicketRicevuto { Id = 77, IDTaxista = 101, Tipo = "ALTRI", Codice = "ALB-77", IDProvenienza = 2, Importo = 15m, Data = System.DateTime.Now });
+            Login();
+            OpenTicketType("", "btnVerificaTicket");
+            On("zalnonixTCKElencoShow");
+            Phone.Tap("btnEdit");
+
+            On("zalnonixTCKTicketALTRI");
+            Assert.Equal("ALB-77 - OSPEDALE", Text("txtCodice"));
+            Phone.Tap("btnConferma");
+            Confirm();
+            On("zalnonixMsgApp");
+            Assert.Equal("Ticket ALB-77 gia' comunicato.", Text("main_txtMessaggio"));
         }
     }
 
