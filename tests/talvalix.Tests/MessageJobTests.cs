@@ -255,6 +255,7 @@ namespace talvalix.Tests
             Until(() => Played(note.IdFile));
             Assert.True(Recorded("sound: NotificaChatRadio"));
         }
+
         [Fact]
         public void ANoteForImmediateListeningIsDownloadedOnceOnASlowLine()
         {
