@@ -54,7 +54,7 @@ namespace talvalix.Tests
         }
 
         /// <summary>A meter whose one frame comes cut short: two bytes of an occupied frame.</summary>
-        sealed class ShortFrameMeter : Stream
+        sealed class ShortFrameMeter : MemoryStream
         {
             public const int ShortAt = 3;
             public volatile int Reads;
@@ -65,16 +65,6 @@ namespace talvalix.Tests
                 Array.Copy(frame, 0, buffer, offset, frame.Length);
                 return frame.Length;
             }
-
-            public override void Write(byte[] buffer, int offset, int count) { }
-            public override bool CanRead => true;
-            public override bool CanWrite => false;
-            public override bool CanSeek => false;
-            public override long Length => throw new NotSupportedException();
-            public override long Position { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
-            public override void Flush() { }
-            public override long Seek(long offset, SeekOrigin origin) => throw new NotSupportedException();
-            public override void SetLength(long value) => throw new NotSupportedException();
         }
 
         [Fact]
