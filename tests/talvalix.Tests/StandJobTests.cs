@@ -226,6 +226,11 @@ namespace talvalix.Tests
         {
             Login();
             Hardware.Gps(45.4700, 9.1950, 30);
+            AskPriorityFromTheLastRide();
+        }
+
+        static void AskPriorityFromTheLastRide()
+        {
             Phone.Tap("imgUltimaCorsa");
             On("zalnonixCorsaShow");
             Phone.Tap("btnAzioni");
@@ -254,13 +259,8 @@ namespace talvalix.Tests
             PriorityFromTheLastRide();
             Phone.Tap("imgClose");
             On("zalnonixMain");
-            Phone.Tap("imgUltimaCorsa");
-            On("zalnonixCorsaShow");
-            Phone.Tap("btnAzioni");
-            On("zalnonixCorsaM");
-            Phone.Tap("btnPrioritaPosteggio");
+            AskPriorityFromTheLastRide();
 
-            On("zalnonixPrioritaPosteggio");
             Assert.Equal(0, Driver("TX101").Priorita.Rinnovi);
         }
 
