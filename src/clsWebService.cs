@@ -2464,7 +2464,7 @@ namespace talvalix
                     oMessaggio.TXTesto = "";
                     oMessaggio.IStato = Convert.ToByte(rRecord["IStato"]);
                     oMessaggio.IDCorsa = Convert.ToInt32(rRecord["IDCorsa"]);
-                    oMessaggio.ITipo = (byte)0;
+                    oMessaggio.ITipo = 0;
                     oMessaggio.Selected = false;
                     x++;
                     ArrayMessaggi[x] = oMessaggio;
@@ -3592,14 +3592,14 @@ namespace talvalix
             if (clsFunz.GetTimeSeconds(Prv_LastTimeSendWatchEvent) < 3) return;
             IniOperation("WatchEvent");
 
-            ((System.Web.Services.Protocols.WebClientProtocol)talvalixWS).Timeout = 1500;
+            talvalixWS.Timeout = 1500;
             talvalixWS.WatchEvent2Async((Int64)Convert.ToInt32(_dtIDTaxista));
         }
 
         //WatchEvent2
         private void WatchEventCompleted(object sender, WatchEvent2CompletedEventArgs e)
         {
-            ((System.Web.Services.Protocols.WebClientProtocol)talvalixWS).Timeout = 30000;
+            talvalixWS.Timeout = 30000;
             Prv_LastTimeSendWatchEvent = DateTime.Now;
             Boolean execResult = false;
             try
