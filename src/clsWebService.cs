@@ -1065,7 +1065,7 @@ namespace talvalix
             IniOperation("RiordinaCodaPosteggio");
             // The driver ID is held as a string and converted to a number here. A non-numeric
             // value throws in the caller after IniOperation has already started the watchdog.
-            talvalixWS.RiordinaCodaPosteggioAsync((long)Convert.ToInt32(_dtIDTaxista), _prIDPosteggioReg, nuovaPosizioneRiordinaCoda);
+            talvalixWS.RiordinaCodaPosteggioAsync(Convert.ToInt32(_dtIDTaxista), _prIDPosteggioReg, nuovaPosizioneRiordinaCoda);
         }
         private void RiordinaCodaPosteggioCompleted(object sender, RiordinaCodaPosteggioCompletedEventArgs e)
         {
@@ -1465,7 +1465,7 @@ namespace talvalix
             }
             catch { }
             // The coordinates are sent as 0.0. The rank is chosen only through IDPosteggioSitPost.
-            talvalixWS.GetSituazionePosteggiAsync((long)Convert.ToInt32(_dtIDTaxista), 0.0, 0.0, IDPosteggioSitPost);
+            talvalixWS.GetSituazionePosteggiAsync(Convert.ToInt32(_dtIDTaxista), 0.0, 0.0, IDPosteggioSitPost);
         }
         private void GetSituazionePosteggiCompleted(object sender, GetSituazionePosteggiCompletedEventArgs e)
         {
@@ -3293,7 +3293,7 @@ namespace talvalix
         public void _IsMyCorsa()
         {
             IniOperation("IsMyCorsa");
-            talvalixWS.IsMyCorsaAsync(_dtIDTaxista, (long)Convert.ToInt32(DATI_CORSA.IDCorsa));
+            talvalixWS.IsMyCorsaAsync(_dtIDTaxista, Convert.ToInt32(DATI_CORSA.IDCorsa));
         }
         private void IsMyCorsaCompleted(object sender, IsMyCorsaCompletedEventArgs e)
         {
@@ -3336,7 +3336,7 @@ namespace talvalix
             // The minutes are stored before the call, so they hold the value that was sent even if
             // CorseNoTaxiMinuti changes afterwards.
             CorseNoTaxiMinutiPartecipata = CorseNoTaxiMinuti;
-            talvalixWS.PartecipaCorseNoTaxiAsync((Int64)Convert.ToInt32(_dtIDTaxista), CorsaNoTaxiSelezionata.idCorsa, CorseNoTaxiMinutiPartecipata);
+            talvalixWS.PartecipaCorseNoTaxiAsync(Convert.ToInt32(_dtIDTaxista), CorsaNoTaxiSelezionata.idCorsa, CorseNoTaxiMinutiPartecipata);
         }
 
         private void PartecipaCorseNoTaxiCompleted(object sender, PartecipaCorseNoTaxiCompletedEventArgs e)
@@ -3384,7 +3384,7 @@ namespace talvalix
         {
             IniOperation("PartecipaCorseNoTaxiAnnullamento");
             CorseNoTaxiMinutiPartecipata = CorseNoTaxiMinuti;
-            talvalixWS.PartecipaCorseNoTaxiAnnullamentoAsync((Int64)Convert.ToInt32(_dtIDTaxista), CorsaNoTaxiSelezionata.idCorsa);
+            talvalixWS.PartecipaCorseNoTaxiAnnullamentoAsync(Convert.ToInt32(_dtIDTaxista), CorsaNoTaxiSelezionata.idCorsa);
         }
         private void PartecipaCorseNoTaxiAnnullamentoCompleted(object sender, PartecipaCorseNoTaxiAnnullamentoCompletedEventArgs e)
         {
@@ -3425,7 +3425,7 @@ namespace talvalix
             IniOperation("GetViewCorsa");
             // The driver ID is converted with Convert.ToUInt32 here, unlike the Int32 conversion
             // in the other calls, so a negative value throws.
-            talvalixWS.GetViewCorsaAsync((Int64)Convert.ToUInt32(_dtIDTaxista), CorsaNoTaxiSelezionata.idCorsa);
+            talvalixWS.GetViewCorsaAsync(Convert.ToUInt32(_dtIDTaxista), CorsaNoTaxiSelezionata.idCorsa);
         }
         private void GetViewCorsaCompleted(object sender, GetViewCorsaCompletedEventArgs e)
         {
@@ -3471,7 +3471,7 @@ namespace talvalix
         public void _SetPrioritaAlPosteggio()
         {
             IniOperation("SetPrioritaAlPosteggio");
-            talvalixWS.PrioritaAlPosteggioAsync((Int64)Convert.ToInt32(_dtIDTaxista), (Int64)Convert.ToInt32(DATI_CORSA.IDCorsa));
+            talvalixWS.PrioritaAlPosteggioAsync(Convert.ToInt32(_dtIDTaxista), Convert.ToInt32(DATI_CORSA.IDCorsa));
         }
         private void PrioritaAlPosteggioCompleted(object sender, PrioritaAlPosteggioCompletedEventArgs e)
         {
@@ -3513,7 +3513,7 @@ namespace talvalix
         public void _GetPrioritaAlPosteggio()
         {
             IniOperation("GetPrioritaAlPosteggio");
-            talvalixWS.GetPrioritaAlPosteggioAsync((Int64)Convert.ToInt32(_dtIDTaxista));
+            talvalixWS.GetPrioritaAlPosteggioAsync(Convert.ToInt32(_dtIDTaxista));
         }
         private void GetPrioritaAlPosteggioCompleted(object sender, GetPrioritaAlPosteggioCompletedEventArgs e)
         {
@@ -3553,7 +3553,7 @@ namespace talvalix
         public void AnnullaPrioritaAlPosteggio()
         {
             IniOperation("AnnullaPrioritaAlPosteggio");
-            talvalixWS.AnnullaPrioritaAlPosteggioAsync((Int64)Convert.ToInt32(_dtIDTaxista), (Int64)Convert.ToInt32(prioritaPosteggio.idPriorita));
+            talvalixWS.AnnullaPrioritaAlPosteggioAsync(Convert.ToInt32(_dtIDTaxista), Convert.ToInt32(prioritaPosteggio.idPriorita));
         }
         private void AnnullaPrioritaAlPosteggioCompleted(object sender, AnnullaPrioritaAlPosteggioCompletedEventArgs e)
         {
@@ -3593,7 +3593,7 @@ namespace talvalix
             IniOperation("WatchEvent");
 
             talvalixWS.Timeout = 1500;
-            talvalixWS.WatchEvent2Async((Int64)Convert.ToInt32(_dtIDTaxista));
+            talvalixWS.WatchEvent2Async(Convert.ToInt32(_dtIDTaxista));
         }
 
         //WatchEvent2
