@@ -653,9 +653,8 @@ namespace talvalix
                             _tlTurnoSelezionato = true;
                         }
                         _atAvvisoSelezionato = (e.Result.IAvvisoTelefonico == "1");
-                        // A server value of "1" becomes enum value 0 and anything else becomes 1.
-                        // The cast depends on the numeric order of En_Tassista.
-                        _tsTassista = (En_Tassista)(e.Result.IDisponibilita == "1" ? 0 : 1);
+                        // A server value of "1" makes the driver Libero and anything else Occupato.
+                        _tsTassista = (e.Result.IDisponibilita == "1" ? En_Tassista.Libero : En_Tassista.Occupato);
                         IDPosteggioDestinazione = e.Result.IDPosteggioDest;
                         // A meter code other than "0", "1" or "2" leaves _tsTassametro unchanged.
                         switch (e.Result.ITassametro)
