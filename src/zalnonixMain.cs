@@ -324,7 +324,7 @@ namespace talvalix
 
         private void setWallpaper()
         {
-            int INDEX = this.GetSharedPreferences(this.PackageName + ".PREFS", 0).GetInt("WALLPAPER", 6);
+            int INDEX = this.GetSharedPreferences(this.PackageName + ".PREFS", FileCreationMode.Private).GetInt("WALLPAPER", 6);
             switch (INDEX)
             {
                 case 1:
