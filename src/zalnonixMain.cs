@@ -2644,16 +2644,16 @@ namespace talvalix
         /// </summary>
         public static bool IsNavOn(Context _Context)
         {
-            ActivityManager amitv = (ActivityManager)_Context.ApplicationContext.GetSystemService(ActivityService);
-            IList<ActivityManager.RunningTaskInfo> niti = amitv.GetRunningTasks(int.MaxValue);
+            ActivityManager activityManager = (ActivityManager)_Context.ApplicationContext.GetSystemService(ActivityService);
+            IList<ActivityManager.RunningTaskInfo> runningTasks = activityManager.GetRunningTasks(int.MaxValue);
 
-            foreach (ActivityManager.RunningTaskInfo aroundnititv in niti)
+            foreach (ActivityManager.RunningTaskInfo taskInfo in runningTasks)
             {
-                ComponentName runningTopActivityitv = aroundnititv.TopActivity;
-                string runningPackageNameitv = runningTopActivityitv.PackageName;
-                string runningActivityNameitv = runningTopActivityitv.ClassName;
+                ComponentName runningTopActivity = taskInfo.TopActivity;
+                string runningPackageName = runningTopActivity.PackageName;
+                string runningActivityName = runningTopActivity.ClassName;
 
-                if (runningPackageNameitv == clsNavigator.NavPackageName())
+                if (runningPackageName == clsNavigator.NavPackageName())
                 {
                     return true;
                 }
@@ -2681,18 +2681,18 @@ namespace talvalix
             try
             {
 
-                ActivityManager amitv = (ActivityManager)_Context.ApplicationContext.GetSystemService(ActivityService);
-                IList<ActivityManager.RunningTaskInfo> niti = amitv.GetRunningTasks(int.MaxValue);
+                ActivityManager activityManager = (ActivityManager)_Context.ApplicationContext.GetSystemService(ActivityService);
+                IList<ActivityManager.RunningTaskInfo> runningTasks = activityManager.GetRunningTasks(int.MaxValue);
 
-                foreach (ActivityManager.RunningTaskInfo aroundnititv in niti)
+                foreach (ActivityManager.RunningTaskInfo taskInfo in runningTasks)
                 {
-                    ComponentName runningTopActivityitv = aroundnititv.TopActivity;
-                    string runningPackageNameitv = runningTopActivityitv.PackageName;
-                    string runningActivityNameitv = runningTopActivityitv.ClassName;
+                    ComponentName runningTopActivity = taskInfo.TopActivity;
+                    string runningPackageName = runningTopActivity.PackageName;
+                    string runningActivityName = runningTopActivity.ClassName;
 
-                    if (runningPackageNameitv == clsNavigator.NavPackageName())
+                    if (runningPackageName == clsNavigator.NavPackageName())
                     {
-                        Android.OS.Process.KillProcess(aroundnititv.Id);
+                        Android.OS.Process.KillProcess(taskInfo.Id);
                         break;
                     }
                 }
@@ -2710,16 +2710,16 @@ namespace talvalix
             if (AppInBackground(Android.App.Application.Context.PackageName))
             {
                 ActivityManager activityManager = (ActivityManager)this.ApplicationContext.GetSystemService(Activity.ActivityService);
-                IList<ActivityManager.RunningTaskInfo> niti = activityManager.GetRunningTasks(int.MaxValue);
-                foreach (ActivityManager.RunningTaskInfo aroundnititv in niti)
+                IList<ActivityManager.RunningTaskInfo> runningTasks = activityManager.GetRunningTasks(int.MaxValue);
+                foreach (ActivityManager.RunningTaskInfo taskInfo in runningTasks)
                 {
-                    ComponentName runningTopActivityitv = aroundnititv.TopActivity;
-                    string runningPackageNameitv = runningTopActivityitv.PackageName;
-                    string runningActivityNameitv = runningTopActivityitv.ClassName;
+                    ComponentName runningTopActivity = taskInfo.TopActivity;
+                    string runningPackageName = runningTopActivity.PackageName;
+                    string runningActivityName = runningTopActivity.ClassName;
 
-                    if (runningPackageNameitv == Android.App.Application.Context.PackageName)
+                    if (runningPackageName == Android.App.Application.Context.PackageName)
                     {
-                        activityManager.MoveTaskToFront(aroundnititv.Id, 0);
+                        activityManager.MoveTaskToFront(taskInfo.Id, 0);
                         break;
                     }
                 }
