@@ -1808,9 +1808,7 @@ namespace talvalix
 
                             Prv_LastSpeechStartTurno = System.DateTime.Now;
 
-                            string x = "SONO LE ORE " + t.TXOraIni1 + ", RIPETO SONO LE ORE " + t.TXOraIni1 + ".";
-
-                            clsDatiDevice.TEXT_TTS = x;
+                            clsDatiDevice.TEXT_TTS = "SONO LE ORE " + t.TXOraIni1 + ", RIPETO SONO LE ORE " + t.TXOraIni1 + ".";
                             clsDatiDevice.AddCommandIfNotExist(clsDatiDevice.En_Comandi.TTS);
 
                             break;
