@@ -58,7 +58,7 @@ namespace talvalix
         public enum En_TypeLog { Empty = 0, Normal = 1, Error = 2 }
 
         public struct USBLOG { public DateTime DT; public En_TypeLog Type; public string TextLog; }
-        public static USBLOG[] _ArrayLog = new USBLOG[100];
+        public static USBLOG[] _ArrayLog = new USBLOG[_ArrayLogTot];
         public const int _ArrayLogTot = 100;
 
         //  EVENTO PER SEGNALARE LA RICEZIONE DI MESSAGGI
