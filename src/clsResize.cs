@@ -59,9 +59,9 @@ namespace talvalix
             // In landscape the 800 side is the height. A square screen (width equal to height)
             // takes the portrait branch.
             if (Resources.System.DisplayMetrics.WidthPixels > Resources.System.DisplayMetrics.HeightPixels)
-				tempV = (double)((double)Resources.System.DisplayMetrics.HeightPixels/800);
+				tempV = ((double)Resources.System.DisplayMetrics.HeightPixels/800);
 			else
-				tempV = (double)((double)Resources.System.DisplayMetrics.HeightPixels/1280);
+				tempV = ((double)Resources.System.DisplayMetrics.HeightPixels/1280);
             // The cast truncates toward zero. On a 1080x1920 portrait screen the factor is
             // 1920/1280 = 1.5, so 75 becomes 112.
             return (int)(px*tempV);
@@ -78,9 +78,9 @@ namespace talvalix
             double tempH = 0;
             // In landscape the reference width is 1280, in portrait it is 800.
             if (Resources.System.DisplayMetrics.WidthPixels > Resources.System.DisplayMetrics.HeightPixels)
-                   tempH = (double)((double)Resources.System.DisplayMetrics.WidthPixels / 1280);
+                   tempH = ((double)Resources.System.DisplayMetrics.WidthPixels / 1280);
             else
-                   tempH = (double)((double)Resources.System.DisplayMetrics.WidthPixels / 800);
+                   tempH = ((double)Resources.System.DisplayMetrics.WidthPixels / 800);
             // On a 1080x1920 portrait screen the factor is 1080/800 = 1.35, so 100 becomes 135 and
             // 15 becomes 20 (20.25 truncated).
             return (int)(px * tempH);
@@ -98,7 +98,7 @@ namespace talvalix
                 tempH = ((float)Resources.System.DisplayMetrics.HeightPixels / 800);
             else
                 tempH = ((float)Resources.System.DisplayMetrics.HeightPixels / 1280);
-            return (float)(px * tempH);
+            return px * tempH;
         }
     /**
      * Áp dụng hàm Resize vào mỗi view
