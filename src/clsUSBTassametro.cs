@@ -282,7 +282,7 @@ namespace talvalix
                             if (sender is AlertDialog) ((Dialog)sender).Dismiss();
                         }
                         ).Create();
-                        ((Dialog)statoTassaDialog).Show();
+                        statoTassaDialog.Show();
                     });
                     _Log(En_TypeLog.Normal, "DISPOSITIVO NON SUPPORTATO");
                     clsDatiDevice._USBAccessoryState = clsDatiDevice.En_USBAccessoryState.InErrore;
