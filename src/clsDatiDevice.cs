@@ -1248,8 +1248,7 @@ namespace talvalix
             // All settings live in one private preferences file named after the package plus
             // ".PREFS". A missing user returns an empty string.
             var prefs = Android.App.Application.Context.GetSharedPreferences(Android.App.Application.Context.PackageName + ".PREFS", FileCreationMode.Private);
-            String ret = prefs.GetString("USER", "");
-            return ret;
+            return prefs.GetString("USER", "");
         }
         public static void setUser(String ext_user)
         {
@@ -1263,8 +1262,7 @@ namespace talvalix
         public static String getToken()
         {
             var prefs = Android.App.Application.Context.GetSharedPreferences(Android.App.Application.Context.PackageName + ".PREFS", FileCreationMode.Private);
-            String ret = prefs.GetString("TOKEN", "");
-            return ret;
+            return prefs.GetString("TOKEN", "");
         }
         public static void setToken(String ext_token)
         {
@@ -1277,8 +1275,7 @@ namespace talvalix
         public static String getDateTurnOffMobileData()
         {
             var prefs = Android.App.Application.Context.GetSharedPreferences(Android.App.Application.Context.PackageName + ".PREFS", FileCreationMode.Private);
-            String ret = prefs.GetString("OFFDATAMOBILE", "");
-            return ret;
+            return prefs.GetString("OFFDATAMOBILE", "");
         }
         public static void setDateTurnOffMobileData(String ext_dt)
         {
@@ -1293,8 +1290,7 @@ namespace talvalix
             var prefs = Android.App.Application.Context.GetSharedPreferences(Android.App.Application.Context.PackageName + ".PREFS", FileCreationMode.Private);
             // When nothing is stored, the default is "1", so notifications to this driver count as
             // enabled.
-            String ret = prefs.GetString("NOTIFICAAUDIO_aME", "1");
-            return ret;
+            return prefs.GetString("NOTIFICAAUDIO_aME", "1");
         }
         public static void setNotificaAudio_aMe(String ext_dt)
         {
@@ -1309,8 +1305,7 @@ namespace talvalix
             var prefs = Android.App.Application.Context.GetSharedPreferences(Android.App.Application.Context.PackageName + ".PREFS", FileCreationMode.Private);
             // When nothing is stored, the default is "1", so notifications to everyone count as
             // enabled.
-            String ret = prefs.GetString("NOTIFICAAUDIO_aTUTTI", "1");
-            return ret;
+            return prefs.GetString("NOTIFICAAUDIO_aTUTTI", "1");
         }
         public static void setNotificaAudio_aTutti(String ext_dt)
         {
