@@ -178,7 +178,7 @@ namespace talvalix
                     // seconds still left on that offer. For example, an offer made 100 s ago with
                     // TempoMax 120 leaves 20 s. At 0 or less the offer is dropped from the shared
                     // state, so the screen treats the driver as not taking part.
-                    xDiff = (Int32)((TimeSpan)(xDt - clsDatiDevice.CorsaNoTaxiPartecipata.Dt)).TotalSeconds;
+                    xDiff = (Int32)(xDt - clsDatiDevice.CorsaNoTaxiPartecipata.Dt).TotalSeconds;
                     xDiff = clsDatiDevice.CorsaNoTaxiPartecipata.TempoMax - xDiff;
                     if (xDiff <= 0) clsDatiDevice.CorsaNoTaxiPartecipata = null;
                 }
@@ -365,7 +365,7 @@ namespace talvalix
 
             // Seconds left to join this ride, clamped at 0. For example, TempoMax 60 with 75 s
             // gone gives -15, which becomes 0 and closes the screen.
-            xDiff = (Int32)((TimeSpan)(xDt - clsDatiDevice.CorsaNoTaxiSelezionata.Dt)).TotalSeconds;
+            xDiff = (Int32)(xDt - clsDatiDevice.CorsaNoTaxiSelezionata.Dt).TotalSeconds;
             xDiff = clsDatiDevice.CorsaNoTaxiSelezionata.TempoMax - xDiff;
             if (xDiff < 0) xDiff = 0;
             try
