@@ -187,8 +187,7 @@ namespace talvalix
             try
             {
                 Prv_ItemSelectedPosition = position;
-                TalvaLix.WebService.Ret_CorsaNoTaxi rr = ((zalnonixCorsaNoTaxiAdapter)lswCorse.Adapter).FindPosition(Prv_ItemSelectedPosition);
-                clsDatiDevice.CorsaNoTaxiSelezionata = rr;
+                clsDatiDevice.CorsaNoTaxiSelezionata = ((zalnonixCorsaNoTaxiAdapter)lswCorse.Adapter).FindPosition(Prv_ItemSelectedPosition);
                 this.StartActivity(typeof(zalnonixCorsaNoTaxiPartecipazione));
 
             }
