@@ -5,7 +5,7 @@ using Android.Content;
 using Android.Views;
 using Android.Widget;
 using Android.OS;
-using on = Android.Graphics;
+using Android.Graphics;
 
 namespace talvalix
 {
