@@ -105,7 +105,7 @@ namespace talvalix
             // Reads a fixed 100 slots. Empty slots and slots that throw (for example a shorter
             // array) are skipped. Each line looks like "14:03:22.517 N text", where N is a normal
             // entry and E an error.
-            for (int i = 0; i < 100; i++)
+            for (int i = 0; i < clsUSBTassametro._ArrayLogTot; i++)
             {
                 try
                 {
