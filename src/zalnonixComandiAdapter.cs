@@ -102,8 +102,8 @@ namespace talvalix
 
             List<string> Listanuovedata = new List<string>();
 
-            // Reads a fixed 100 slots. Empty slots and slots that throw (for example a shorter
-            // array) are skipped. Each line looks like "14:03:22.517 N text", where N is a normal
+            // Reads all _ArrayLogTot slots of the meter log. Empty slots and slots that throw are
+            // skipped. Each line looks like "14:03:22.517 N text", where N is a normal
             // entry and E an error.
             for (int i = 0; i < clsUSBTassametro._ArrayLogTot; i++)
             {
