@@ -198,27 +198,12 @@ namespace talvalix
 		}
 
 		/// <summary>
-		/// The auto-close path matches OK: it queues any pending command and clears the same flags.
-		/// It runs on the UI thread, like OK, so the two cannot both queue the command.
+		/// The auto-close path is OK's: it runs OK's handler on the UI thread, like a tap, so the two
+		/// cannot both queue the command.
 		/// </summary>
 		private void OnTimerAutoClose(Object source, ElapsedEventArgs e)
 		{
-			RunOnUiThread(() =>
-			{
-				clsDatiDevice._ccMsgErrToRead_FromWebService = false;
-
-				//Add Comando
-				if (clsDatiDevice._maComandoSuccessivo != clsDatiDevice.En_Comandi.Nessuno)
-				{
-					if (clsDatiDevice._maComandoSuccessivo == clsDatiDevice.En_Comandi.RegistrazioneAlPosteggio)
-						clsDatiDevice.RegistrazioneAlPosteggioVerificaUltimaCorsa = false;
-
-					clsDatiDevice.AddCommand(clsDatiDevice._maComandoSuccessivo, null);
-					clsDatiDevice._maComandoSuccessivo = clsDatiDevice.En_Comandi.Nessuno;
-				}
-				clsDatiDevice.Messaggio_ModalitaOffLine_InVisualizzazione = false;
-				this.Finish();
-			});
+			RunOnUiThread(() => btnOk_OnClick(this, EventArgs.Empty));
 		}
 	}
 }
